@@ -573,10 +573,8 @@ public class ItemManager : MonoBehaviour
     public void OnUpdateClick()
     {
         int price = int.Parse(priceItem);
-        // Upgrade clicks compare only against coins, and with a strict greater-than. Having
-        // exactly the price does not start the upgrade, even though processUpgrade accepts
-        // equality.
-        if (Playermanager.currentCoin > price)
+        // Upgrade clicks compare only against coins.
+        if (Playermanager.currentCoin >= price)
         {
             onAnim();
 

@@ -7,7 +7,7 @@ using System.IO;
 using UnityEngine.UI;
 
 public class LoadSaveGame : MonoBehaviour {
-	private string serverPath="downloads.example";
+	public string serverPath="downloads.example";
 	private string uri="/testing/minipolis/uploads/";
 	private string namefile="data.dat";
 	private string filepath;

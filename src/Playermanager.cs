@@ -806,7 +806,7 @@ public class Playermanager : MonoBehaviour {
 	public void onClickMenuAudioBtn(){
 		if(!settingmenu2){
 			settingmenu2 = true;
-			settingMenu.SetActive(true);
+			menuPage.SetActive(true);
 		}else{
 			settingmenu2 = false;
 
@@ -1146,6 +1146,7 @@ public class Playermanager : MonoBehaviour {
 					puskesmasLvl = SaveData.current.data1.puskesmasLvl;
 					
 					lapanganserbagunaLvl = SaveData.current.data1.lapanganserbagunaLvl;
+					karangtarunaLvl = SaveData.current.data1.karangtarunaLvl;
 					//rare item load
 					if(SaveData.current.data1.rambujalanLvl != null){
 						rambujalanLvl = SaveData.current.data1.rambujalanLvl;
@@ -1247,9 +1248,7 @@ public class Playermanager : MonoBehaviour {
 							
 							
 							if(times >= isTime){
-								// && binds before ||, so !videoViewmode qualifies only the
-								// rumahrwLvl test.
-								if(int.Parse(rumahrtLvl) > 0 || int.Parse(rumahrwLvl) > 0 && !videoViewmode){
+								if((int.Parse(rumahrtLvl) > 0 || int.Parse(rumahrwLvl) > 0) && !videoViewmode){
 									CallPopUpOFF();
 								}
 							}
@@ -2352,15 +2351,15 @@ public class Playermanager : MonoBehaviour {
 		for(int a = 0 ; a < listItem.GetComponent<ListitemManager>().userBuildinglevel.Length ; a++ ){
 			SpriteCollection spriteImageContainer = new SpriteCollection("Minipolis Building R2");
 			
-			// Slot 5 is drawn on four objects named building50 to building53.
-			if(a != 5){
+			// Slot 6 is drawn on four objects named building60 to building63.
+			if(a != 6){
 				if(listItem.GetComponent<ListitemManager>().userBuildinglevel[a] != "0"){
 					GameObject.Find("building"+a).GetComponent<SpriteRenderer>().sprite = spriteImageContainer.GetSingleSprite("Building/"+listItem.GetComponent<ListitemManager>().itemTitle[a]);
 					GameObject.Find("building"+a).GetComponent<BuildingManager>()._name = listItem.GetComponent<ListitemManager>().itemTitle[a];
 				}else{
 					GameObject.Find("building"+a).GetComponent<SpriteRenderer>().sprite = null;
 				}
-			}else if(a == 5){//Rambu Jalan
+			}else if(a == 6){//Rambu Jalan
 				string[] images = new string[4]{"Rambu 1/R1","Rambu 1/R2","Rambu 1/R3","Rambu 1/R4"};
 				for(int q = 0 ; q  < images.Length ; q++){
 					if(listItem.GetComponent<ListitemManager>().userBuildinglevel[a] != "0"){

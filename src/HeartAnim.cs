@@ -1,0 +1,13 @@
+// The gift in the heart balloon: a beat that goes on while the heart is up.
+using UnityEngine;
+
+public class HeartAnim : MonoBehaviour {
+
+	public void startAnim () {
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 1.2f, "y", 1.2f, "time", 0.3f, "oncomplete", "beatDown"));
+	}
+
+	void beatDown () {
+		iTween.ScaleTo(gameObject, iTween.Hash("x", 1f, "y", 1f, "time", 0.3f, "oncomplete", "startAnim"));
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for UnityEngine.Application: the loaded level, LoadLevel (run by Host), the platform, OpenURL and Quit print.
+namespace UnityEngine {
+	public static class Application {
+		public static int loadedLevel { get; internal set; }
+		public static RuntimePlatform platform { get { return Host.Platform; } }
+
+		public static void LoadLevel(int index) { Host.LoadLevel(index); }
+		public static void OpenURL(string url) { System.Console.WriteLine("open url: " + url); }
+		public static void Quit() { System.Console.WriteLine("application quit"); }
+	}
+
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
+}

@@ -1,0 +1,39 @@
+// Stand-in for UnityEngine.AudioClip, AudioSource (prints what plays) and Animator (keeps its parameters).
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine {
+	public class AudioClip : Object { }
+
+	public class AudioSource : Behaviour {
+		public AudioClip clip { get; set; }
+		[field: NonSerialized] public bool isPlaying { get; private set; }
+
+		public void Play() {
+			if (clip != null) {
+				Console.WriteLine("sound: " + clip.name);
+				isPlaying = true;
+			}
+		}
+
+		public void PlayOneShot(AudioClip clip) {
+			if (clip != null) {
+				Console.WriteLine("sound: " + clip.name);
+			}
+		}
+
+		public void Stop() { isPlaying = false; }
+	}
+
+	public class Animator : Behaviour {
+		Dictionary<string, int> ints = new Dictionary<string, int>();
+
+		public void SetInteger(string name, int value) { ints[name] = value; }
+
+		public int GetInteger(string name) {
+			int value;
+			ints.TryGetValue(name, out value);
+			return value;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+// Stand-in for UnityEngine.PlayerPrefs: keys and values kept in the file playerprefs.prefs in the working folder.
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine {
+	public static class PlayerPrefs {
+		const string FileName = "playerprefs.prefs";
+		static Dictionary<string, string> prefs;
+
+		static Dictionary<string, string> Prefs {
+			get {
+				if (prefs == null) {
+					prefs = File.Exists(FileName) ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FileName)) : new Dictionary<string, string>();
+				}
+				return prefs;
+			}
+		}
+
+		public static string GetString(string key) { return GetString(key, ""); }
+
+		public static string GetString(string key, string defaultValue) {
+			string value;
+			return Prefs.TryGetValue(key, out value) ? value : defaultValue;
+		}
+
+		public static void SetString(string key, string value) {
+			Prefs[key] = value;
+			Save();
+		}
+
+		public static int GetInt(string key) { return GetInt(key, 0); }
+
+		public static int GetInt(string key, int defaultValue) {
+			string value;
+			return Prefs.TryGetValue(key, out value) ? int.Parse(value) : defaultValue;
+		}
+
+		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
+
+		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
+
+		public static void DeleteAll() {
+			Prefs.Clear();
+			Save();
+		}
+
+		public static void Save() { File.WriteAllText(FileName, JsonSerializer.Serialize(Prefs)); }
+	}
+}

@@ -1,0 +1,68 @@
+// Stand-in for Unity's Android bridge (AndroidJNI, AndroidJavaObject, AndroidJavaClass): reaches the C# stand-in whose full name is the Java class name.
+using System;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine {
+	public static class AndroidJNI {
+		// No Java VM here: there is no thread to attach.
+		public static void AttachCurrentThread() { }
+	}
+
+	public class AndroidJavaObject {
+		protected readonly Type type;
+		protected readonly object instance;
+
+		public AndroidJavaObject(string className, params object[] args) {
+			type = FindClass(className);
+			instance = Activator.CreateInstance(type, args);
+		}
+
+		protected AndroidJavaObject(Type type, object instance) {
+			this.type = type;
+			this.instance = instance;
+		}
+
+		public void Call(string methodName, params object[] args) {
+			Invoke(instance, methodName, args);
+		}
+
+		public T Call<T>(string methodName, params object[] args) {
+			return Wrap<T>(Invoke(instance, methodName, args));
+		}
+
+		public T GetStatic<T>(string fieldName) {
+			FieldInfo field = type.GetField(fieldName, BindingFlags.Public | BindingFlags.Static);
+			return Wrap<T>(field != null ? field.GetValue(null) : type.GetProperty(fieldName, BindingFlags.Public | BindingFlags.Static).GetValue(null));
+		}
+
+		protected object Invoke(object target, string methodName, object[] args) {
+			BindingFlags flags = BindingFlags.Public | (target == null ? BindingFlags.Static : BindingFlags.Instance);
+			return type.GetMethods(flags).First(m => m.Name == methodName && m.GetParameters().Length == args.Length).Invoke(target, args);
+		}
+
+		protected static T Wrap<T>(object value) {
+			if (value != null && typeof(T) == typeof(AndroidJavaObject) && !(value is AndroidJavaObject)) {
+				return (T)(object)new AndroidJavaObject(value.GetType(), value);
+			}
+			return (T)value;
+		}
+
+		protected static Type FindClass(string className) {
+			return typeof(AndroidJavaObject).Assembly.GetType(className)
+				?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null);
+		}
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject {
+		public AndroidJavaClass(string className) : base(FindClass(className), null) { }
+
+		public void CallStatic(string methodName, params object[] args) {
+			Invoke(null, methodName, args);
+		}
+
+		public T CallStatic<T>(string methodName, params object[] args) {
+			return Wrap<T>(Invoke(null, methodName, args));
+		}
+	}
+}
