@@ -9,6 +9,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
+namespace SaveServer;
+
 public static class Server {
 	const string Uploads = "/testing/minipolis/uploads/";
 	const string Upload = "/testing/minipolis/upload2.php";

@@ -13,7 +13,7 @@ public static class FB {
 	public static void Init(Action onInitComplete, Action<bool> onHideUnity, string authResponse = null) {
 		IsInitialized = true;
 		Debug.Log("Facebook initialised");
-		onInitComplete();
+		new GameObject("FB").AddComponent<FBCallback>().done = onInitComplete;
 	}
 
 	public static void ActivateApp() {
@@ -33,6 +33,16 @@ public static class FB {
 
 	static string Me() {
 		return JsonSerializer.Serialize(new Dictionary<string, string> { { "id", LocalPlayer.Id }, { "name", LocalPlayer.Name } });
+	}
+}
+
+// Answers Init on the next frame, as the SDK does.
+class FBCallback : MonoBehaviour {
+	public Action done;
+
+	void Update() {
+		Destroy(gameObject);
+		done();
 	}
 }
 
