@@ -12,9 +12,7 @@ using System.Threading;
 namespace SaveServer;
 
 public static class Server {
-	const string Uploads = "/testing/minipolis/uploads/";
-	const string Upload = "/testing/minipolis/upload2.php";
-	const string Currency = "/testing/ConvertCurrency.php";
+	const string Currency = "/ConvertCurrency.php";
 
 	// Listens on loopback at port, storing files in folder, until disposed.
 	public static IDisposable Start(int port, string folder) {
@@ -64,15 +62,12 @@ public static class Server {
 			.ToDictionary(pair => Uri.UnescapeDataString(pair[0]), pair => Uri.UnescapeDataString(pair[1].Replace('+', ' ')));
 		Console.WriteLine(request[0] + " " + target);
 
-		if (request[0] == "GET" && path.StartsWith(Uploads)) {
-			string file = Path.Combine(folder, Path.GetFileName(path.Substring(Uploads.Length)));
-			if (File.Exists(file)) Answer(stream, 200, "OK", File.ReadAllBytes(file));
-			else Answer(stream, 404, "Not Found", "no such file");
-		} else if (request[0] == "POST" && path == Upload) {
+		// The uploads folder's GET and the upload script's POST, at whatever path the game names.
+		if (request[0] == "POST") {
 			string name = Path.GetFileName(query["name"]);
 			File.WriteAllBytes(Path.Combine(folder, name), body);
 			Answer(stream, 200, "OK", "saved " + name + " (" + length + " bytes)");
-		} else if (request[0] == "GET" && path == Currency) {
+		} else if (path.EndsWith(Currency)) {
 			Dictionary<string, double> rates = File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "rates.txt"))
 				.Select(rate => rate.Split(' ')).Where(rate => rate.Length == 2)
 				.ToDictionary(rate => rate[0], rate => double.Parse(rate[1], CultureInfo.InvariantCulture));
@@ -84,7 +79,9 @@ public static class Server {
 				Answer(stream, 400, "Bad Request", "unknown currency");
 			}
 		} else {
-			Answer(stream, 404, "Not Found", "not found");
+			string file = Path.Combine(folder, Path.GetFileName(path));
+			if (File.Exists(file)) Answer(stream, 200, "OK", File.ReadAllBytes(file));
+			else Answer(stream, 404, "Not Found", "no such file");
 		}
 	}
 
