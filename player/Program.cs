@@ -57,6 +57,8 @@ public static class Program {
 			Host.Swipe (new Vector2 (640 - 320 * dir, 360), new Vector2 (640 + 320 * dir, 360));
 			break;
 		case "click":
+			// A press comes in a frame, after the level's scripts have started.
+			Host.Frame ();
 			GameObject go = Find (arg);
 			if (go == null) {
 				break;

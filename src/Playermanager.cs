@@ -489,7 +489,7 @@ public class Playermanager : MonoBehaviour {
 
 	/// <summary>
 	/// Moves each shown value toward its real value by one step per frame. Coins step by the power
-	/// of ten under the gap, so a gap of 3450 takes three +1000 frames, four +100 frames and five
+	/// of ten under the gap (100000 at most), so a gap of 3450 takes three +1000 frames, four +100 frames and five
 	/// +10 frames. A shown value above the real one snaps down at once.
 	/// </summary>
 	void updateCoinDisplay(){
@@ -513,7 +513,7 @@ public class Playermanager : MonoBehaviour {
 			else if(v<100000){
 				Coints+=10000;
 			}
-			else if(v<1000000){
+			else{
 				Coints+=100000;
 			}
 
@@ -529,7 +529,7 @@ public class Playermanager : MonoBehaviour {
 		if(txtpeoples < currentPeople){
 			if(currentPeople-txtpeoples < 10){
 				txtpeoples++;
-			}else if(currentPeople-txtpeoples < 100){
+			}else{
 				txtpeoples+=10;
 			}
 			animText(peopleText);
@@ -543,7 +543,7 @@ public class Playermanager : MonoBehaviour {
 		if(daimons < currentDiamond){
 			if(currentDiamond-daimons < 10){
 				daimons++;
-			}else if(currentDiamond-daimons < 100){
+			}else{
 				daimons+=10;
 			}
 			animText(daimondText);
@@ -1737,6 +1737,7 @@ public class Playermanager : MonoBehaviour {
 	/// </summary>
 	public void CallVideo(){
 		popup_video.SetActive(false);
+		popup_balon = false;
 		WatchVid = "1";
 		saveState();
 		
@@ -2482,15 +2483,18 @@ public class Playermanager : MonoBehaviour {
 		
 		// Minutes since the stamp, ignoring the current minute. On the same day it is (hours apart
 		// − 1)·60 + (60 − saved minute), so 14:07 to 18:xx gives 233.
-		if(int.Parse(days) == int.Parse(dateSaved [0])){
+		bool sameMonth = months == dateSaved [1] && years == dateSaved [2];
+		if(sameMonth && int.Parse(days) == int.Parse(dateSaved [0])){
 			float hourtDif = float.Parse(hours) - hourt;
 			currentDays = (hourtDif-1)*60+(60 - minx);
-		}else if(int.Parse(days) > int.Parse(dateSaved [0])){
-			// On a later day the hour gap wraps past midnight: 20:30 to 03:xx gives 7 hours, which
+		}else if(sameMonth && int.Parse(days)-int.Parse(dateSaved [0]) == 1){
+			// On the next day the hour gap wraps past midnight: 20:30 to 03:xx gives 7 hours, which
 			// is 390 minutes, so the effect is still active.
 			float hourtDif = (24-hourt)+ float.Parse(hours);
 			currentDays = (hourtDif -1)* 60 +(60 - minx);
-		}else if(int.Parse(days)-int.Parse(dateSaved [0]) == 2){
+		}else{
+			// Two days or more, or another month: the effect has ended.
+			currentDays = timeDifferance + 1;
 			efekPRJ = false;
 			dateActivate = "0";
 			prjLvl = "0";

@@ -1,0 +1,271 @@
+// Job tests J14-J26 (../shared/JOBS.md): one short test a job through player/'s levels and typed commands, public calls for J24-J26.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Threading;
+using com.project.pluginnotification;
+using UnityEngine;
+using Xunit;
+
+public class MoreJobTests {
+	[Fact]
+	public void J14_ZeppelinVideoPaysTenTimesTheTax () {
+		Play.City();
+		Playermanager.currentCoin = 25;
+		Play.Run("click Shop", "click Rumah RT/ButtonBuy", "wait 1", "tap balon");
+		Assert.Contains("Vungle: play ad", Play.Run("click Watch"));
+		Play.Run("pause", "resume");
+		Assert.Equal("1000", Play.Text("reward_txt"));
+		Play.Run("click Collect", "wait 3");
+		Assert.Equal("1.000", Play.Text("Coin_txt"));
+		Assert.Null(GameObject.Find("Pop_videoafter"));
+	}
+
+	[Fact]
+	public void J14_BalloonOffersTheVideoAgainOnlyAfterItsLap () {
+		Play.City();
+		Play.Run("tap balon", "click Watch", "pause", "resume", "click Collect", "tap balon");
+		Assert.Null(GameObject.Find("Pop_video"));
+		Play.Run("wait 30", "tap balon");
+		Assert.NotNull(GameObject.Find("Pop_video"));
+	}
+
+	[Fact]
+	public void J15_QuitSavesAndTheNextStartRestoresOnALaterDay () {
+		Play.City();
+		Play.List.userBuildinglevel[0] = "2";
+		Play.List.userPeoplelevel[0] = "3";
+		Play.List.userOtherStatus[0] = "1";
+		Play.List.UpdateLevel();
+		Play.Player.updatePopulation();
+		Playermanager.currentCoin = 5000;
+		Playermanager.currentDiamond = 7;
+		Playermanager.PlayDay = "3";
+		Play.Run("wait 1", "quit");
+		BinaryFormatter bf = new BinaryFormatter();
+		List<SaveData> saves;
+		using (FileStream file = File.OpenRead("mp/data.dat")) {
+			saves = (List<SaveData>)bf.Deserialize(file);
+		}
+		saves[0].data1.lastdays = "0";
+		Play.New(1);
+		Directory.CreateDirectory("mp");
+		using (FileStream file = File.Create("mp/data.dat")) {
+			bf.Serialize(file, saves);
+		}
+		Play.Run("wait 1", "click Play", "wait 1");
+		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal(new[] { "5.000", "7", "4" }, new[] { Play.Text("Coin_txt"), Play.Text("Daimond_txt"), Play.Text("People_txt") });
+		Assert.Equal("2", Play.List.userBuildinglevel[0]);
+		Assert.Equal("1", Playermanager.LandPermit);
+		Assert.Equal("4", Playermanager.PlayDay);
+	}
+
+	[Fact]
+	public void J16_PauseWithTaxBuildingsSchedulesTheReminderAndResumeClearsIt () {
+		Play.City();
+		Play.Run("pause");
+		Assert.Null(Yapee.Pending);
+		Play.Run("resume");
+		Play.List.userBuildinglevel[0] = "1";
+		Play.List.UpdateLevel();
+		Play.Run("pause");
+		Assert.StartsWith("3600000 ms: MiniPolis", Yapee.Pending);
+		Play.Run("resume");
+		Assert.Null(Yapee.Pending);
+		Play.List.userBuildinglevel[4] = "12";
+		Play.List.UpdateLevel();
+		Play.Run("quit");
+		Assert.StartsWith("60000 ms: MiniPolis", Yapee.Pending);
+	}
+
+	[Fact]
+	public void J17_SwipesMoveTheCameraWithinThePermitRange () {
+		Play.City();
+		Play.Run("swipe left", "wait 1");
+		Assert.Equal(0, Camera.main.transform.position.x);
+		Play.List.userOtherStatus[0] = "1";
+		Play.List.UpdateLevel();
+		Play.Run("wait 0.1");
+		Assert.Null(GameObject.Find("leftArrow"));
+		Play.Run("swipe left", "wait 1");
+		Assert.Equal(3, Camera.main.transform.position.x, 3);
+		Play.Run("swipe left", "wait 1", "swipe left", "wait 1", "swipe left", "wait 1");
+		Assert.Equal(9, Camera.main.transform.position.x, 3);
+		Assert.NotNull(GameObject.Find("leftArrow"));
+		Assert.Null(GameObject.Find("rightArrow"));
+		Play.Run("swipe right", "wait 1");
+		Assert.Equal(6, Camera.main.transform.position.x, 3);
+	}
+
+	[Fact]
+	public void J18_BuyingAStationBringsTheTrainAndRails () {
+		Play.City();
+		Play.List.userOtherStatus[0] = "4";
+		Play.List.UpdateLevel();
+		Playermanager.currentCoin = 10000000;
+		Assert.Null(GameObject.Find("train"));
+		Play.Run("click Shop", "click Stasiun Kereta/ButtonBuy", "wait 1");
+		Assert.Equal("Building/Stasiun Kereta", GameObject.Find("building18").GetComponent<SpriteRenderer>().sprite.name);
+		Assert.Equal(1, GameObject.Find("rel").transform.localScale.x);
+		float x = GameObject.Find("train").transform.position.x;
+		Play.Run("wait 1");
+		Assert.True(GameObject.Find("train").transform.position.x < x);
+		Assert.Null(GameObject.Find("mrt"));
+		Assert.Null(GameObject.Find("Plane"));
+	}
+
+	[Fact]
+	public void J19_MenuPagesAndButtons () {
+		Play.City();
+		Play.Run("click Menu");
+		Assert.NotNull(GameObject.Find("Menupage"));
+		Play.Run("click FacebookLogin", "click CloseInfo");
+		Assert.Contains("FacebookLogin is disabled", Play.Run("click FacebookLogin"));
+		Play.Run("click Credits");
+		Assert.NotNull(GameObject.Find("Pop_credit"));
+		Play.Run("click CloseCredit", "click Rate");
+		Assert.Contains("open url: https://play.google.com/store/apps/details?id=com.weldebex.minipolis", Play.Run("click RateNow"));
+		Play.Run("click CloseRate", "click HowToPlay", "click Next");
+		Assert.NotNull(GameObject.Find("Page2"));
+		Play.Run("click CloseHtp", "click HowToPlay");
+		Assert.NotNull(GameObject.Find("Page1"));
+		Play.Run("click CloseHtp", "click Menu");
+		Assert.Null(GameObject.Find("Menupage"));
+		Play.Run("click Audio");
+		Assert.NotNull(GameObject.Find("Menupage"));
+	}
+
+	[Fact]
+	public void J20_EverySixthShopPressShowsAnInterstitialUntilMonas () {
+		Play.City();
+		string said = Play.Run("click Shop", "click Shop", "click Shop", "click Shop", "click Shop");
+		Assert.DoesNotContain("show interstitial", said);
+		Assert.Contains("Chartboost: show interstitial", Play.Run("click Shop"));
+		Billing.Store.AnswerPaid(true);
+		Play.Run("click TabPremium", "click Monas/ButtonBuy", "click CloseShop", "wait 1");
+		said = Play.Run("click Shop", "click Shop", "click Shop", "click Shop", "click Shop", "click Shop");
+		Assert.DoesNotContain("show interstitial", said);
+	}
+
+	[Fact]
+	public void J21_GooglePlaySignInLeaderboardAndAchievements () {
+		Play.City();
+		Host.Start(1);
+		Assert.Contains("Google Play Games sign-in as Local Player", Play.Run("click GooglePlay"));
+		Assert.Equal(3, Application.loadedLevel);
+		Play.Run("click Menu", "click PlayGamelogin");
+		Assert.Equal("GOOGLE PLAY GAMES LOGIN SUCCESS", Play.Text("info_txt"));
+		string said = Play.Run("click CloseInfo", "click Leaderboard", "click Achievements");
+		Assert.Contains("leaderboard LEADERBOARD_ID: Local Player 1", said);
+		Assert.Contains("achievements: ACHIEVEMENT_ID_SOCIALITE", said);
+	}
+
+	[Fact]
+	public void J21_PassiveClearingUnlocksCoinAndPopulationAchievements () {
+		Play.City();
+		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "click Menu");
+		Play.List.userBuildinglevel[2] = "1";
+		Play.List.userPeoplelevel[0] = "49";
+		Play.List.UpdateLevel();
+		Play.Player.updatePopulation();
+		Playermanager.currentCoin = 1000;
+		string said = Play.Run("wait 3", "click Menu", "click Achievements");
+		Assert.Contains("ACHIEVEMENT_ID_PIGGYBANK", said);
+		Assert.Contains("ACHIEVEMENT_ID_VILLAGE", said);
+	}
+
+	[Fact]
+	public void J22_FacebookSignInInTheCity () {
+		Play.City();
+		Play.Run("click Menu", "click FacebookName");
+		Assert.Equal("Local Player", Play.Text("Trace"));
+		Play.City();
+		Play.Run("click Menu", "click FacebookLogin");
+		Assert.Equal("FACEBOOK LOGIN SUCCESS", Play.Text("info_txt"));
+	}
+
+	[Fact]
+	public void J23_SignedInCityUploadsOnShopClosePauseAndQuit () {
+		Play.Server();
+		Play.City();
+		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "click Menu");
+		Assert.Contains("Upload player1data.dat: 200", Play.Run("click Shop", "click CloseShop"));
+		Assert.Contains("Upload player1data.dat: 200", Play.Run("pause"));
+		Assert.Contains("Upload player1data.dat: 200", Play.Run("resume", "quit"));
+	}
+
+	[Fact]
+	public void J23_TitleSignInDownloadsTheCloudSaveOrStartsANewCity () {
+		Play.Server();
+		Play.City();
+		Playermanager.currentCoin = 777;
+		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "pause");
+		byte[] local = File.ReadAllBytes("mp/data.dat");
+		string stored = Directory.GetDirectories(Path.GetTempPath(), "saves-*").Select(d => Path.Combine(d, "player1data.dat"))
+			.Where(f => File.Exists(f) && File.ReadAllBytes(f).SequenceEqual(local)).OrderBy(File.GetLastWriteTimeUtc).Last();
+		Play.New(1);
+		Play.Run("click GooglePlay");
+		Until(said => Application.loadedLevel == 3);
+		Play.Run("wait 0.1");
+		Assert.Equal("777", Play.Text("Coin_txt"));
+		File.Delete(stored);
+		Play.New(1);
+		Play.Run("click GooglePlay");
+		Assert.Equal(2, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void J24_SaveBundleRoundTripsAndRejectsForeignOrEmptyInput () {
+		SaveData.current = new SaveData();
+		SaveData.current.data1.coin = "1234";
+		byte[] bytes = SaveDataBundle.ToByteArray(new SaveDataBundle());
+		Assert.Equal("1234", SaveDataBundle.FromByteArray(bytes).m_coins.data1.coin);
+		MemoryStream foreign = new MemoryStream();
+		new BinaryFormatter().Serialize(foreign, new Hashtable { { "coin", "1234" } });
+		Assert.Null(SaveDataBundle.FromByteArray(foreign.ToArray()));
+		Assert.Null(SaveDataBundle.FromByteArray(null));
+		Assert.Null(SaveDataBundle.FromByteArray(new byte[0]));
+	}
+
+	[Fact]
+	public void J25_CurrencyConverterSetsMoneyCurrencyFromTheServer () {
+		Play.Server();
+		Play.New(1);
+		CoreManager core = Play.Get<CoreManager>("CoreManager");
+		CoreManager.symbolCurrency = "Rp";
+		core.StartCoroutine(core.GoogleCurrencyConverter("usd", "idr", 2));
+		Assert.Contains("currency 30000", Until(said => said.Contains("currency ")));
+		Assert.Equal("Rp 30000", CoreManager.moneyCurrency);
+		core.StartCoroutine(core.GoogleCurrencyConverter("usd", "xyz", 2));
+		Assert.Contains("error 400", Until(said => said.Contains("error ")));
+		Assert.Equal("Rp 30000", CoreManager.moneyCurrency);
+	}
+
+	[Fact]
+	public void J26_LevelSavedKeepsTheResultAndShowsItInTheCity () {
+		Play.New(1);
+		CoreManager.onLevelSaved(true);
+		Assert.True(CoreManager.SaveSuccess);
+		Play.Run("click Play", "click Build", "click CloseHtp");
+		Play.Player.SetLoading(true);
+		Assert.NotNull(GameObject.Find("Loading"));
+		CoreManager.onLevelSaved(false);
+		Assert.False(CoreManager.SaveSuccess);
+		Assert.Null(GameObject.Find("Loading"));
+		Assert.Equal("SaveSuccess : False", Play.Text("TraceTax"));
+	}
+
+	// Runs frames in real time until `done` holds for what they printed (the save server answers on its own threads).
+	static string Until (Func<string, bool> done) {
+		string said = "";
+		for (int i = 0; i < 250 && !done(said); i++) {
+			Thread.Sleep(20);
+			said += Play.Run("wait 0.02");
+		}
+		return said;
+	}
+}

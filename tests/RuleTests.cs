@@ -1,0 +1,258 @@
+// The rules the jobs rest on: the game's own classes (issue 3), the first commit's slips (issue 4), error paths and branches.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class RuleTests {
+	// The next start on this machine: the save carried into a new game, whose title's Play loads it.
+	static string Restart () {
+		byte[] save = File.ReadAllBytes("mp/data.dat");
+		Play.New(1);
+		Directory.CreateDirectory("mp");
+		File.WriteAllBytes("mp/data.dat", save);
+		return Play.Run("wait 0.5", "click Play");
+	}
+
+	// The shop row of that name, under the open shop's list.
+	static Transform Row (string name) {
+		return GameObject.Find("TabPanelBuild").transform.Find(name);
+	}
+
+	static string RowText (string name, string path) {
+		return Row(name).Find(path).GetComponent<Text>().text;
+	}
+
+	[Fact]
+	public void I3_FormulasFollowTheirRules () {
+		Play.New();
+		Assert.Equal(15, FromulaManager.getPolulation(3, 5));
+		Assert.Equal(100, FromulaManager.bonusDamage(4, 25));
+		Assert.Equal(0, FromulaManager.offLineRewad(0, 2500, 100));
+		Assert.Equal(2500, FromulaManager.offLineRewad(1, 2500, 100));
+		Assert.Equal(2700, FromulaManager.offLineRewad(3, 2500, 100));
+		Assert.Equal(750, FromulaManager.dprReward(3, 25, 1000));
+		Assert.Equal(2, FromulaManager.dprReward(1, 25, 10));
+		Assert.Equal(30, FromulaManager.gabrageRewad(2, 10));
+		Assert.Equal(10, FromulaManager.gabrageRewad(0, 10));
+		Assert.Equal(25, FromulaManager.upgradePrice(0, 15, 25));
+		Assert.Equal(225, FromulaManager.upgradePrice(2, 50, 100));
+		Assert.Equal(64000, FromulaManager.upgradePrice(3, 300, 1000));
+		Assert.Equal(3600, FromulaManager.offLineTaxTime());
+		Playermanager.rumahrwLvl = "1";
+		int one = FromulaManager.offLineTaxTime();
+		Playermanager.rumahrwLvl = "2";
+		Assert.InRange(one, 61, 3599);
+		Assert.InRange(FromulaManager.offLineTaxTime(), 60, one - 1);
+		Playermanager.rumahrwLvl = "50";
+		Assert.Equal(60, FromulaManager.offLineTaxTime());
+	}
+
+	[Fact]
+	public void I3_UpdateLevelThenRestoreAllItemKeepsEveryLevel () {
+		Play.City();
+		ListitemManager list = Play.List;
+		for (int i = 0; i < 20; i++) {
+			list.userBuildinglevel[i] = i == 3 ? "0" : (i + 1).ToString();
+		}
+		for (int i = 0; i < 10; i++) {
+			list.userPeoplelevel[i] = (i + 31).ToString();
+		}
+		list.userOtherStatus = new string[] { "2", "3", "1", "4", "1" };
+		string[] buildings = (string[])list.userBuildinglevel.Clone(), people = (string[])list.userPeoplelevel.Clone();
+		list.UpdateLevel();
+		Assert.Equal(new[] { "2", "3", "1", "4", "1" }, new[] { Playermanager.LandPermit, Playermanager.balaikotaLvl, Playermanager.prjLvl, Playermanager.gedungdprLvl, Playermanager.monasLvl });
+		Assert.Equal(19, ListitemManager.getBuilding);
+		Assert.True(Playermanager.efekPRJ);
+		// updateData saves each index under the field named as its Playermanager static.
+		Play.Player.updateData();
+		foreach (System.Reflection.FieldInfo f in typeof(DataPlayer).GetFields()) {
+			if (f.Name.EndsWith("Lvl")) {
+				Assert.Equal(f.GetValue(SaveData.current.data1), typeof(Playermanager).GetField(f.Name).GetValue(null));
+			}
+		}
+		Array.Fill(list.userBuildinglevel, "0");
+		Array.Fill(list.userPeoplelevel, "0");
+		Array.Fill(list.userOtherStatus, "0");
+		list.RestoreAllItem();
+		Assert.Equal(buildings, list.userBuildinglevel);
+		Assert.Equal(people, list.userPeoplelevel);
+		Assert.Equal(new[] { "2", "3", "1", "4", "1" }, list.userOtherStatus);
+		Assert.Equal(19, ListitemManager.getBuilding);
+	}
+
+	[Fact]
+	public void I3_ShopRowShowsLevelPriceCurrencyAndLockFromTheCatalogue () {
+		Play.City();
+		ListitemManager list = Play.List;
+		list.userBuildinglevel[1] = "2";
+		Play.Run("click Shop");
+		string price = Playermanager.formatTextCoinDisplay(FromulaManager.upgradePrice(2, list.itemPercent[1], list.itemPrice[1]).ToString());
+		Assert.Equal("2", RowText("Container Sampah", "id"));
+		Assert.Equal(price, RowText("Container Sampah", "ButtonUpgrade/TextCost"));
+		Assert.Equal("Interface/Purchase page/Coin", Row("Container Sampah").Find("ButtonUpgrade/ImageArrow").GetComponent<Image>().sprite.name);
+		Assert.False(Row("Container Sampah").Find("Block").gameObject.activeSelf);
+		Assert.Equal(list.itemPrice[4].ToString(), RowText("Rumah RW", "ButtonBuy/TextCost"));
+		Assert.Equal(list.itemRequireDesc[4], RowText("Rumah RW", "Block/lock_txt"));
+		Assert.True(Row("Rumah RW").Find("Block").gameObject.activeSelf);
+		Play.Run("click TabPremium");
+		Assert.Equal("Interface/Purchase page/Diamond", Row("Balai Kota").Find("ButtonBuy/ImageArrow").GetComponent<Image>().sprite.name);
+		Assert.Equal("$", RowText("Monas", "id"));
+		Assert.Equal("$" + list.premiumPrice[4] + ".00", RowText("Monas", "ButtonBuy/TextCost"));
+	}
+
+	[Fact]
+	public void I3_StoreGrantsDiamondsAndMonasOnlyWhenPaid () {
+		Play.City();
+		string said = Play.Run("click Diamond", "click TabPanelBuild/7 Diamonds/ButtonBuy", "click TabPremium", "click TabPanelBuild/Monas/ButtonBuy", "wait 1");
+		Assert.Contains("unpaid", said);
+		Assert.Equal("0", Play.Text("Daimond_txt"));
+		Assert.Equal("0", Playermanager.monasLvl);
+		Billing.Store.AnswerPaid(true);
+		Play.Run("click TabDiamond", "click TabPanelBuild/7 Diamonds/ButtonBuy", "click TabPremium", "click TabPanelBuild/Monas/ButtonBuy", "wait 1");
+		Assert.Equal("7", Play.Text("Daimond_txt"));
+		Assert.Equal("1", Playermanager.monasLvl);
+		Assert.Equal("1", Play.List.userOtherStatus[4]);
+	}
+
+	[Fact]
+	public void I4_1_CityWithRambuJalanOwnedLoads () {
+		Play.City();
+		Play.List.userBuildinglevel[6] = "1";
+		Play.Run("pause");
+		string said = Restart();
+		Assert.DoesNotContain("Exception", said);
+		Assert.Equal(3, Application.loadedLevel);
+		Assert.Equal("Building/Rambu 1/R1", Play.Get<SpriteRenderer>("building60").sprite.name);
+		Assert.Equal("Building/Rambu 1/R4", Play.Get<SpriteRenderer>("building63").sprite.name);
+		Assert.Null(Play.Get<SpriteRenderer>("building5").sprite);
+	}
+
+	[Fact]
+	public void I4_2_KarangTarunaSurvivesSaveAndReload () {
+		Play.City();
+		Play.List.userBuildinglevel[14] = "3";
+		Play.Run("pause");
+		Restart();
+		Assert.Equal("3", Play.List.userBuildinglevel[14]);
+		Assert.Equal("Building/Karang Taruna", Play.Get<SpriteRenderer>("building14").sprite.name);
+		Assert.Equal(300, Play.Player.playerPop());
+	}
+
+	[Fact]
+	public void I4_3_UpgradeWithExactlyThePrice () {
+		Play.City();
+		Playermanager.currentCoin = 25 + 28;
+		Play.Run("click Shop", "click TabPanelBuild/Rumah RT/ButtonBuy", "click Shop");
+		Assert.Equal("28", RowText("Rumah RT", "ButtonUpgrade/TextCost"));
+		Assert.Equal(28, Playermanager.currentCoin);
+		Play.Run("click TabPanelBuild/Rumah RT/ButtonUpgrade");
+		Assert.Equal(0, Playermanager.currentCoin);
+		Assert.Equal("2", RowText("Rumah RT", "id"));
+		Assert.Equal("2", Play.List.userBuildinglevel[0]);
+	}
+
+	[Fact]
+	public void I4_4_SameDayTaxWaitsForTheVideoReward () {
+		Play.City();
+		Playermanager.currentCoin = 25;
+		Play.Run("click Shop", "click TabPanelBuild/Rumah RT/ButtonBuy", "wait 1", "tap balon", "click Watch", "pause");
+		// The last save two hours ago today, so the tax (an hour) is due on resume.
+		SaveData.current.data1.lasthours = (DateTime.Now.Hour - 2).ToString();
+		CoreManager.saveGame();
+		Play.Run("resume");
+		Assert.Equal("1000", Play.Text("reward_txt"));
+		Assert.Null(GameObject.Find("Pop_OFF"));
+	}
+
+	[Fact]
+	public void I4_5_AudioButtonOpensTheSettingsPage () {
+		Play.City();
+		string said = Play.Run("click Audio");
+		Assert.DoesNotContain("Exception", said);
+		Assert.NotNull(GameObject.Find("Menupage"));
+	}
+
+	[Fact]
+	public void LandPermitStopsAtFour () {
+		Play.City();
+		ListitemManager list = Play.List;
+		list.userOtherStatus[0] = "4";
+		Playermanager.peoples = 25;
+		Playermanager.currentCoin = FromulaManager.upgradePrice(4, list.premiumPercent[0], list.premiumPrice[0]);
+		Play.Run("click Shop", "click TabPremium");
+		Assert.Equal("-", RowText("Land Permit", "ButtonUpgrade/TextCost"));
+		string said = Play.Run("click TabPanelBuild/Land Permit/ButtonUpgrade");
+		Assert.DoesNotContain("Exception", said);
+		Assert.Equal("4", list.userOtherStatus[0]);
+		Assert.Equal("4", RowText("Land Permit", "id"));
+	}
+
+	[Fact]
+	public void LockedRowsRefuseThePlayersClick () {
+		Play.City();
+		Playermanager.currentCoin = 100000;
+		string said = Play.Run("click Shop", "click TabPanelBuild/Rumah RW/ButtonBuy", "click TabResident", "click TabPanelBuild/Keluarga/ButtonBuy", "click TabPremium", "click TabPanelBuild/Land Permit/ButtonBuy");
+		Assert.Contains("is locked: Need Land Permit 1", said);
+		Assert.Contains("Keluarga/ButtonBuy is locked: Need Land Permit 1", said);
+		Assert.Contains("is locked: Need 25 residents", said);
+		Assert.Equal(100000, Playermanager.currentCoin);
+		Assert.Equal(new[] { "0", "0", "0" }, new[] { Play.List.userBuildinglevel[4], Play.List.userPeoplelevel[2], Play.List.userOtherStatus[0] });
+	}
+
+	[Fact]
+	public void CoinDisplayShortensLongNumbers () {
+		Play.New();
+		string[] shown = Array.ConvertAll(new[] { "0", "999", "1234", "12345", "123456", "1500000", "1234567", "12345678901" }, Playermanager.formatTextCoinDisplay);
+		Assert.Equal(new[] { "0", "999", "1.234", "12.345", "123.45K", "1.5M", "1.23M", "12.34B" }, shown);
+	}
+
+	[Fact]
+	public void PrjEndsOnLoadAfterEightHours () {
+		Play.City();
+		DateTime now = DateTime.Now;
+		// Stamps of today with an earlier hour (below 0 early in the day, which the game's sums take alike).
+		// Started seven hours ago: still running after the reload, with its fireworks.
+		Playermanager.prjLvl = "1";
+		Playermanager.dateActivate = now.Day + "->" + now.Month + "->" + now.Year + "->" + (now.Hour - 7) + "->" + now.Minute;
+		Play.Run("pause");
+		Restart();
+		Assert.True(Playermanager.efekPRJ);
+		Assert.Equal(3, Playermanager.fireWorksList.Count);
+		Assert.Equal("1", Playermanager.prjLvl);
+		// Started nine hours ago: ended, its level back to 0.
+		Playermanager.dateActivate = now.Day + "->" + now.Month + "->" + now.Year + "->" + (now.Hour - 9) + "->" + now.Minute;
+		Play.Run("pause");
+		Restart();
+		Assert.False(Playermanager.efekPRJ);
+		Assert.Equal("0", Playermanager.prjLvl);
+		Assert.Equal("0", Play.List.userOtherStatus[2]);
+	}
+
+	// The floating damage numbers on show: text and scale.
+	static List<string> Damage () {
+		List<string> shown = new List<string>();
+		foreach (GameObject o in Host.Objects()) {
+			if (o.name == "Damage_display(Clone)" && o.transform.localScale.x > 0) {
+				shown.Add(o.GetComponent<Text>().text);
+			}
+		}
+		return shown;
+	}
+
+	[Fact]
+	public void TapComboShowsOneTotalSingleTapsTheirOwnNumbers () {
+		Play.City();
+		Play.Run("wait 2", "tap obstacle", "tap obstacle");
+		Assert.Equal(new[] { "1", "1" }, Damage());
+		// From the third quick tap on, the hits add up in one total.
+		Play.Run("tap obstacle", "tap obstacle", "tap obstacle");
+		Assert.Contains("3", Damage());
+		Play.Run("wait 1");
+		Assert.Empty(Damage());
+		Play.Run("tap obstacle");
+		Assert.Equal(new[] { "1" }, Damage());
+	}
+}
