@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Application: the loaded level, LoadLevel (run by Host), the platform, OpenURL and Quit print.
+// Stand-in for UnityEngine.Application: the loaded level, LoadLevel (run by Host), the platform, OpenURL prints.
 namespace UnityEngine {
 	public static class Application {
 		public static int loadedLevel { get; internal set; }
@@ -6,8 +6,7 @@ namespace UnityEngine {
 
 		public static void LoadLevel(int index) { Host.LoadLevel(index); }
 		public static void OpenURL(string url) { System.Console.WriteLine("open url: " + url); }
-		public static void Quit() { System.Console.WriteLine("application quit"); }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android }
+	public enum RuntimePlatform { WindowsEditor, Android }
 }

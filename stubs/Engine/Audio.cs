@@ -7,12 +7,10 @@ namespace UnityEngine {
 
 	public class AudioSource : Behaviour {
 		public AudioClip clip { get; set; }
-		[field: NonSerialized] public bool isPlaying { get; private set; }
 
 		public void Play() {
 			if (clip != null) {
 				Console.WriteLine("sound: " + clip.name);
-				isPlaying = true;
 			}
 		}
 
@@ -22,18 +20,12 @@ namespace UnityEngine {
 			}
 		}
 
-		public void Stop() { isPlaying = false; }
+		public void Stop() { }
 	}
 
 	public class Animator : Behaviour {
 		Dictionary<string, int> ints = new Dictionary<string, int>();
 
 		public void SetInteger(string name, int value) { ints[name] = value; }
-
-		public int GetInteger(string name) {
-			int value;
-			ints.TryGetValue(name, out value);
-			return value;
-		}
 	}
 }

@@ -1,31 +1,19 @@
-// Stand-in for Unity's coroutine types: YieldInstruction, WaitForSeconds and Coroutine (a started routine, run by Host after each Update).
+// Stand-in for Unity's Coroutine: a started routine, run by Host after each Update.
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
-	public class YieldInstruction { }
-
-	public sealed class WaitForSeconds : YieldInstruction {
-		internal float seconds;
-
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-
-	public sealed class Coroutine : YieldInstruction {
+	public sealed class Coroutine {
 		internal MonoBehaviour owner;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
 		internal object wait;
-		internal float until;
 		internal int frame;
 
-		// May it go on now: never in the frame it yielded; then after a frame, the seconds, or the awaited coroutine.
+		// May it go on now: never in the frame it yielded; then after a frame, or the awaited coroutine.
 		internal bool Ready() {
 			if (frame >= Time.frameCount) {
 				return false;
-			}
-			if (wait is WaitForSeconds) {
-				return Time.time >= until;
 			}
 			return !(wait is Coroutine) || ((Coroutine)wait).done;
 		}
@@ -49,7 +37,6 @@ namespace UnityEngine {
 				} else {
 					wait = routine.Current;
 					frame = Time.frameCount;
-					until = wait is WaitForSeconds ? Time.time + ((WaitForSeconds)wait).seconds : 0;
 					return;
 				}
 			}

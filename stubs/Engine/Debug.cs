@@ -4,8 +4,5 @@ namespace UnityEngine {
 		public static void Log(object message) {
 			System.Console.WriteLine(message);
 		}
-		public static void LogError(object message) {
-			System.Console.WriteLine("ERROR: " + message);
-		}
 	}
 }

@@ -9,17 +9,8 @@ namespace UnityEngine {
 		internal bool active = true, prefab, ddol;
 
 		public string tag { get; set; } = "Untagged";
-		public int layer { get; set; }
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name) : this(name, true) { }
-
-		public GameObject(string name, params Type[] components) : this(name, true) {
-			foreach (Type t in components) {
-				AddComponent(t);
-			}
-		}
 
 		internal GameObject(string name, bool withTransform) {
 			this.name = name;
@@ -56,8 +47,6 @@ namespace UnityEngine {
 			Host.Change(this, () => active = value);
 		}
 
-		public bool CompareTag(string tag) { return this.tag == tag; }
-
 		public T GetComponent<T>() {
 			foreach (Component c in components) {
 				if (c is T) {
@@ -65,19 +54,6 @@ namespace UnityEngine {
 				}
 			}
 			return default(T);
-		}
-
-		public Component GetComponent(Type type) {
-			foreach (Component c in components) {
-				if (type.IsInstanceOfType(c)) {
-					return c;
-				}
-			}
-			return null;
-		}
-
-		public T[] GetComponents<T>() {
-			return components.FindAll(c => c is T).ConvertAll(c => (T)(object)c).ToArray();
 		}
 
 		public T GetComponentInChildren<T>() {
@@ -89,16 +65,6 @@ namespace UnityEngine {
 				found = _transform.children[i].gameObject.GetComponentInChildren<T>();
 			}
 			return found;
-		}
-
-		public T[] GetComponentsInChildren<T>() {
-			var list = new List<T>();
-			foreach (GameObject g in Host.Tree(this)) {
-				if (g.activeInHierarchy) {
-					list.AddRange(g.GetComponents<T>());
-				}
-			}
-			return list.ToArray();
 		}
 
 		public T GetComponentInParent<T>() {
@@ -143,10 +109,6 @@ namespace UnityEngine {
 			return c;
 		}
 
-		public void SendMessage(string methodName) {
-			SendMessage(methodName, null);
-		}
-
 		public void SendMessage(string methodName, object value) {
 			if (!activeInHierarchy) {
 				return;
@@ -160,10 +122,6 @@ namespace UnityEngine {
 
 		public static GameObject Find(string name) {
 			return Host.objects.Find(g => g.name == name && g.activeInHierarchy);
-		}
-
-		public static GameObject FindWithTag(string tag) {
-			return Host.objects.Find(g => g.tag == tag && g.activeInHierarchy);
 		}
 
 		public static GameObject[] FindGameObjectsWithTag(string tag) {

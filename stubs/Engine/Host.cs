@@ -89,17 +89,17 @@ namespace UnityEngine {
 			float now = (float)(clock + 1.0 / 60);
 			taps = now - lastTap <= 0.5f ? taps + 1 : 1;
 			lastTap = now;
-			TouchFrame(screenPoint, Vector2.zero, TouchPhase.Began, taps);
-			TouchFrame(screenPoint, Vector2.zero, TouchPhase.Ended, taps);
+			TouchFrame(screenPoint, TouchPhase.Began, taps);
+			TouchFrame(screenPoint, TouchPhase.Ended, taps);
 			Input.touches = new Touch[0];
 		}
 
 		public static void Swipe(Vector2 from, Vector2 to) {
-			TouchFrame(from, Vector2.zero, TouchPhase.Began, 1);
+			TouchFrame(from, TouchPhase.Began, 1);
 			for (int i = 1; i <= 3; i++) {
-				TouchFrame(Vector2.Lerp(from, to, i / 3f), (to - from) / 3, TouchPhase.Moved, 1);
+				TouchFrame(Vector2.Lerp(from, to, i / 3f), TouchPhase.Moved, 1);
 			}
-			TouchFrame(to, Vector2.zero, TouchPhase.Ended, 1);
+			TouchFrame(to, TouchPhase.Ended, 1);
 			Input.touches = new Touch[0];
 		}
 
@@ -117,8 +117,8 @@ namespace UnityEngine {
 
 		public static List<GameObject> Objects() { return objects.FindAll(g => !g.transform.root.go.prefab); }
 
-		static void TouchFrame(Vector2 position, Vector2 delta, TouchPhase phase, int tapCount) {
-			Input.touches = new Touch[] { new Touch { position = position, deltaPosition = delta, phase = phase, tapCount = tapCount, deltaTime = 1f / 60 } };
+		static void TouchFrame(Vector2 position, TouchPhase phase, int tapCount) {
+			Input.touches = new Touch[] { new Touch { position = position, phase = phase, tapCount = tapCount } };
 			Frame();
 		}
 

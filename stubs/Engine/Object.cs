@@ -22,18 +22,11 @@ namespace UnityEngine {
 
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-		public static Object Instantiate(Object original) {
-			GameObject src = original as GameObject ?? ((Component)original).gameObject;
-			return Clone(original, src.transform.position, src.transform.rotation);
-		}
-
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			return Clone(original, position, rotation);
 		}
 
 		public static void Destroy(Object obj) { Host.Destroy(obj, 0); }
-
-		public static void Destroy(Object obj, float t) { Host.Destroy(obj, t); }
 
 		public static void DontDestroyOnLoad(Object target) {
 			(target as GameObject ?? ((Component)target).gameObject).ddol = true;
@@ -60,7 +53,7 @@ namespace UnityEngine {
 		}
 
 		static GameObject CloneTree(GameObject src, Dictionary<Object, Object> map, List<GameObject> made) {
-			var go = new GameObject(src.name, false) { tag = src.tag, layer = src.layer, active = src.active };
+			var go = new GameObject(src.name, false) { tag = src.tag, active = src.active };
 			map[src] = go;
 			made.Add(go);
 			foreach (Component c in src.components) {
@@ -76,12 +69,12 @@ namespace UnityEngine {
 			return go;
 		}
 
-		// Built-in types copy their whole state; scripts their public and [SerializeField] fields.
+		// Built-in types copy their whole state; scripts their public fields.
 		static void CopyFields(object from, object to, Dictionary<Object, Object> map) {
 			for (Type t = from.GetType(); t != typeof(Object) && t != typeof(object); t = t.BaseType) {
 				bool builtIn = t.Assembly == typeof(Object).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-					if (f.IsNotSerialized || f.IsInitOnly || !(builtIn || f.IsPublic || f.IsDefined(typeof(SerializeField)))) {
+					if (f.IsNotSerialized || f.IsInitOnly || !(builtIn || f.IsPublic)) {
 						continue;
 					}
 					object value;

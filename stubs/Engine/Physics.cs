@@ -3,7 +3,6 @@ using System;
 
 namespace UnityEngine {
 	public class Collider2D : Behaviour {
-		public bool isTrigger { get; set; }
 		public Vector2 offset { get; set; }
 
 		internal virtual Vector2 Box { get { return Vector2.zero; } }
@@ -29,21 +28,14 @@ namespace UnityEngine {
 
 	public class Rigidbody2D : Component {
 		public Vector2 velocity { get; set; }
-		public float gravityScale { get; set; } = 1;
-		public bool isKinematic { get; set; }
 	}
 
 	public class Rigidbody : Component {
 		public Vector3 velocity { get; set; }
-		public bool isKinematic { get; set; }
 	}
 
 	public struct RaycastHit2D {
 		public Collider2D collider { get; internal set; }
-		public Vector2 point { get; internal set; }
-		public Transform transform { get { return collider != null ? collider.transform : null; } }
-
-		public static implicit operator bool(RaycastHit2D hit) { return hit.collider != null; }
 	}
 
 	public static class Physics2D {
@@ -54,7 +46,7 @@ namespace UnityEngine {
 				if (g.activeInHierarchy) {
 					foreach (Component c in g.components) {
 						if (c is Collider2D && ((Collider2D)c).enabled && ((Collider2D)c).OverlapPoint(origin)) {
-							hit = new RaycastHit2D { collider = (Collider2D)c, point = origin };
+							hit = new RaycastHit2D { collider = (Collider2D)c };
 						}
 					}
 				}

@@ -29,22 +29,6 @@ namespace UnityEngine {
 			Save();
 		}
 
-		public static int GetInt(string key) { return GetInt(key, 0); }
-
-		public static int GetInt(string key, int defaultValue) {
-			string value;
-			return Prefs.TryGetValue(key, out value) ? int.Parse(value) : defaultValue;
-		}
-
-		public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
-
-		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-
-		public static void DeleteAll() {
-			Prefs.Clear();
-			Save();
-		}
-
 		public static void Save() { File.WriteAllText(FileName, JsonSerializer.Serialize(Prefs)); }
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Renderer, SpriteRenderer and Sprite (a blank placeholder: the art is missing).
 namespace UnityEngine {
 	public class Renderer : Component {
-		public bool enabled { get; set; } = true;
 		public int sortingOrder { get; set; }
 
 		// A blank sprite is one unit square, scaled by the object's scale.

@@ -3,14 +3,10 @@ using System;
 
 namespace UnityEngine {
 	public static class Resources {
-		public static Object Load(string path) { return Load(path, typeof(Sprite)); }
-
 		public static Object Load(string path, Type systemTypeInstance) {
 			Object asset = systemTypeInstance == typeof(AudioClip) ? new AudioClip() : (Object)new Sprite();
 			asset.name = path;
 			return asset;
 		}
-
-		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 	}
 }

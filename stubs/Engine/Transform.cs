@@ -21,10 +21,6 @@ namespace UnityEngine {
 			get { return _parent == null ? localScale : Vector3.Scale(localScale, _parent.lossyScale); }
 		}
 
-		public Vector3 eulerAngles { get { return localEulerAngles; } set { localEulerAngles = value; } }
-		public Quaternion localRotation { get { return Quaternion.Euler(localEulerAngles); } set { localEulerAngles = value.eulerAngles; } }
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-
 		public void Rotate(float xAngle, float yAngle, float zAngle) {
 			localEulerAngles += new Vector3(xAngle, yAngle, zAngle);
 		}
@@ -51,10 +47,6 @@ namespace UnityEngine {
 			});
 		}
 
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index) { return children[index]; }
-
 		// A direct child by name, or a path of names ("a/b").
 		public Transform Find(string name) {
 			Transform t = this;
@@ -70,10 +62,5 @@ namespace UnityEngine {
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}
 
-	public class RectTransform : Transform {
-		public Vector2 anchoredPosition {
-			get { return localPosition; }
-			set { localPosition = new Vector3(value.x, value.y, localPosition.z); }
-		}
-	}
+	public class RectTransform : Transform { }
 }

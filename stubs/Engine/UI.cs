@@ -16,8 +16,6 @@ namespace UnityEngine.Events {
 		[NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 
 		// As the event system does, an exception in a listener is printed and the rest still run.
 		public void Invoke() {
@@ -39,7 +37,6 @@ namespace UnityEngine.UI {
 
 	public class Text : Graphic {
 		public string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
 	}
 
 	public class Image : Graphic {

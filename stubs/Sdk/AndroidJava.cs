@@ -27,10 +27,6 @@ namespace UnityEngine {
 			Invoke(instance, methodName, args);
 		}
 
-		public T Call<T>(string methodName, params object[] args) {
-			return Wrap<T>(Invoke(instance, methodName, args));
-		}
-
 		public T GetStatic<T>(string fieldName) {
 			FieldInfo field = type.GetField(fieldName, BindingFlags.Public | BindingFlags.Static);
 			return Wrap<T>(field != null ? field.GetValue(null) : type.GetProperty(fieldName, BindingFlags.Public | BindingFlags.Static).GetValue(null));
@@ -59,10 +55,6 @@ namespace UnityEngine {
 
 		public void CallStatic(string methodName, params object[] args) {
 			Invoke(null, methodName, args);
-		}
-
-		public T CallStatic<T>(string methodName, params object[] args) {
-			return Wrap<T>(Invoke(null, methodName, args));
 		}
 	}
 }

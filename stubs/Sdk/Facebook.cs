@@ -57,7 +57,7 @@ public class FBResult {
 }
 
 namespace Facebook {
-	public enum HttpMethod { GET, POST, DELETE }
+	public enum HttpMethod { GET }
 }
 
 namespace Facebook.MiniJSON {

@@ -26,9 +26,6 @@ namespace UnityEngine.SocialPlatforms {
 
 	public interface ILocalUser {
 		void Authenticate(Action<bool> callback);
-		string id { get; }
-		string userName { get; }
-		bool authenticated { get; }
 	}
 
 	// No platform: sign-in and reports fail.
@@ -37,8 +34,5 @@ namespace UnityEngine.SocialPlatforms {
 		public void ReportProgress(string achievementID, double progress, Action<bool> callback) { callback(false); }
 		public void ReportScore(long score, string board, Action<bool> callback) { callback(false); }
 		public void Authenticate(Action<bool> callback) { callback(false); }
-		public string id { get { return ""; } }
-		public string userName { get { return ""; } }
-		public bool authenticated { get { return false; } }
 	}
 }
