@@ -218,16 +218,10 @@ public class JobTests {
 		Assert.True(Playermanager.currentDiamond == 1 || Playermanager.currentCoin >= 2 && Playermanager.currentCoin <= 5);
 	}
 
-	// A new start at the title with a save that `edit` arranges (by default a new city last saved on an earlier day), then Play.
+	// A new start at the title with a new city's save, last saved on an earlier day, that `edit` arranges.
 	static void LoadCity (Action<DataPlayer> edit) {
 		Play.New(1);
-		SaveData save = new SaveData();
-		edit(save.data1);
-		Directory.CreateDirectory("mp");
-		using (FileStream file = File.Create("mp/data.dat")) {
-			new BinaryFormatter().Serialize(file, new List<SaveData> { save });
-		}
-		Play.Run("wait 0.1", "click Play", "wait 0.1");
+		Play.Reload(edit);
 	}
 
 	// A text of the open shop's row of that name.

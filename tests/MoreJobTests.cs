@@ -45,18 +45,8 @@ public class MoreJobTests {
 		Playermanager.currentDiamond = 7;
 		Playermanager.PlayDay = "3";
 		Play.Run("wait 1", "quit");
-		BinaryFormatter bf = new BinaryFormatter();
-		List<SaveData> saves;
-		using (FileStream file = File.OpenRead("mp/data.dat")) {
-			saves = (List<SaveData>)bf.Deserialize(file);
-		}
-		saves[0].data1.lastdays = "0";
-		Play.New(1);
-		Directory.CreateDirectory("mp");
-		using (FileStream file = File.Create("mp/data.dat")) {
-			bf.Serialize(file, saves);
-		}
-		Play.Run("wait 1", "click Play", "wait 1");
+		Play.Reload(save => save.lastdays = "0");
+		Play.Run("wait 1");
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal(new[] { "5.000", "7", "4" }, new[] { Play.Text("Coin_txt"), Play.Text("Daimond_txt"), Play.Text("People_txt") });
 		Assert.Equal("2", Play.List.userBuildinglevel[0]);
@@ -200,13 +190,10 @@ public class MoreJobTests {
 
 	[Fact]
 	public void J23_TitleSignInDownloadsTheCloudSaveOrStartsANewCity () {
-		Play.Server();
+		string stored = Path.Combine(Play.Server(), "player1data.dat");
 		Play.City();
 		Playermanager.currentCoin = 777;
 		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "pause");
-		byte[] local = File.ReadAllBytes("mp/data.dat");
-		string stored = Directory.GetDirectories(Path.GetTempPath(), "saves-*").Select(d => Path.Combine(d, "player1data.dat"))
-			.Where(f => File.Exists(f) && File.ReadAllBytes(f).SequenceEqual(local)).OrderBy(File.GetLastWriteTimeUtc).Last();
 		Play.New(1);
 		Play.Run("click GooglePlay");
 		Until(said => Application.loadedLevel == 3);

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -13,6 +14,7 @@ using UnityEngine.UI;
 public static class Play {
 	static readonly List<KeyValuePair<FieldInfo, object>> statics = new List<KeyValuePair<FieldInfo, object>>();
 	static IDisposable server;
+	static string saves;
 
 	static Play () {
 		// Every static of the game and the stand-ins as it stands before anything runs.
@@ -59,6 +61,27 @@ public static class Play {
 		Run("click Play", "click Build", "click CloseHtp");
 	}
 
+	// The next start on this machine: this folder's save (a new city's when there is none), edited, carried into a
+	// new game whose title's Play loads it; returns what that printed.
+	public static string Reload (Action<DataPlayer> edit = null) {
+		BinaryFormatter bf = new BinaryFormatter();
+		List<SaveData> saves = new List<SaveData> { new SaveData() };
+		if (File.Exists("mp/data.dat")) {
+			using (FileStream file = File.OpenRead("mp/data.dat")) {
+				saves = (List<SaveData>)bf.Deserialize(file);
+			}
+		}
+		if (edit != null) {
+			edit(saves[0].data1);
+		}
+		New(1);
+		Directory.CreateDirectory("mp");
+		using (FileStream file = File.Create("mp/data.dat")) {
+			bf.Serialize(file, saves);
+		}
+		return Run("click Play", "wait 0.1");
+	}
+
 	// Runs typed commands as the start does; returns what they printed.
 	public static string Run (params string[] lines) {
 		TextWriter old = Console.Out;
@@ -90,10 +113,12 @@ public static class Play {
 		get { return Get<ListitemManager>("List"); }
 	}
 
-	// The save server stand-in on port 80, once per test run, storing under a folder of its own.
-	public static void Server () {
+	// The save server stand-in on port 80, once per test run; returns the folder it stores in.
+	public static string Server () {
 		if (server == null) {
-			server = SaveServer.Server.Start(80, Path.Combine(Path.GetTempPath(), "saves-" + Guid.NewGuid().ToString("N")));
+			saves = Path.Combine(Path.GetTempPath(), "saves-" + Guid.NewGuid().ToString("N"));
+			server = SaveServer.Server.Start(80, saves);
 		}
+		return saves;
 	}
 }

@@ -7,15 +7,6 @@ using UnityEngine.UI;
 using Xunit;
 
 public class RuleTests {
-	// The next start on this machine: the save carried into a new game, whose title's Play loads it.
-	static string Restart () {
-		byte[] save = File.ReadAllBytes("mp/data.dat");
-		Play.New(1);
-		Directory.CreateDirectory("mp");
-		File.WriteAllBytes("mp/data.dat", save);
-		return Play.Run("wait 0.5", "click Play");
-	}
-
 	// The shop row of that name, under the open shop's list.
 	static Transform Row (string name) {
 		return GameObject.Find("TabPanelBuild").transform.Find(name);
@@ -122,7 +113,7 @@ public class RuleTests {
 		Play.City();
 		Play.List.userBuildinglevel[6] = "1";
 		Play.Run("pause");
-		string said = Restart();
+		string said = Play.Reload();
 		Assert.DoesNotContain("Exception", said);
 		Assert.Equal(3, Application.loadedLevel);
 		Assert.Equal("Building/Rambu 1/R1", Play.Get<SpriteRenderer>("building60").sprite.name);
@@ -135,7 +126,7 @@ public class RuleTests {
 		Play.City();
 		Play.List.userBuildinglevel[14] = "3";
 		Play.Run("pause");
-		Restart();
+		Play.Reload();
 		Assert.Equal("3", Play.List.userBuildinglevel[14]);
 		Assert.Equal("Building/Karang Taruna", Play.Get<SpriteRenderer>("building14").sprite.name);
 		Assert.Equal(300, Play.Player.playerPop());
@@ -218,14 +209,14 @@ public class RuleTests {
 		Playermanager.prjLvl = "1";
 		Playermanager.dateActivate = now.Day + "->" + now.Month + "->" + now.Year + "->" + (now.Hour - 7) + "->" + now.Minute;
 		Play.Run("pause");
-		Restart();
+		Play.Reload();
 		Assert.True(Playermanager.efekPRJ);
 		Assert.Equal(3, Playermanager.fireWorksList.Count);
 		Assert.Equal("1", Playermanager.prjLvl);
 		// Started nine hours ago: ended, its level back to 0.
 		Playermanager.dateActivate = now.Day + "->" + now.Month + "->" + now.Year + "->" + (now.Hour - 9) + "->" + now.Minute;
 		Play.Run("pause");
-		Restart();
+		Play.Reload();
 		Assert.False(Playermanager.efekPRJ);
 		Assert.Equal("0", Playermanager.prjLvl);
 		Assert.Equal("0", Play.List.userOtherStatus[2]);
@@ -254,5 +245,22 @@ public class RuleTests {
 		Assert.Empty(Damage());
 		Play.Run("tap obstacle");
 		Assert.Equal(new[] { "1" }, Damage());
+	}
+
+	[Fact]
+	public void FailedSignInLoadsNothingAndUploadsNothing () {
+		Play.Server();
+		Play.New(1);
+		LocalPlayer.FailSignIn = true;
+		Play.Run("click GooglePlay", "wait 0.5");
+		Assert.Equal(1, Application.loadedLevel);
+		Assert.False(CoreManager.googlePlayGamesLogin);
+		Play.City();
+		LocalPlayer.FailSignIn = true;
+		string said = Play.Run("click Menu", "click FacebookLogin", "wait 0.5");
+		Assert.DoesNotContain("Upload", said);
+		Assert.Null(GameObject.Find("pop_fb"));
+		Assert.Null(GameObject.Find("Loading"));
+		Assert.False(CoreManager.UserFacebookLogin);
 	}
 }
