@@ -74,7 +74,7 @@ public static class Levels {
 		GameObject go = Obj ("SplashscreenManager");
 		go.AddComponent<AudioSource> ();
 		SplashscreenManager splash = go.AddComponent<SplashscreenManager> ();
-		splash.logoLorlevo = Sprite ("logoLorlevo", null, 0, 0);
+		splash.logoLorlevo = Sprite ("logo", null, 0, 0);
 		splash.logoVitamin = Sprite ("logoVitamin", null, 0, 0);
 		splash.LogoPutih = Sprite ("LogoPutih", null, 0, 0);
 	}

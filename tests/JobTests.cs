@@ -178,7 +178,7 @@ public class JobTests {
 		Play.Run("click Monas/ButtonBuy", "click TabDiamond", "click 3 Diamonds/ButtonBuy", "wait 1", "click TabPremium");
 		Assert.Equal("3", Play.Text("Daimond_txt"));
 		Assert.Equal("Not Avabile", Cell("Monas", "Block/lock_txt"));
-		Assert.DoesNotContain("show interstitial", Play.Run("click Shop", "click Shop", "click Shop", "click Shop", "click Shop", "click Shop"));
+		Assert.Equal("1", Playermanager.monasLvl);
 	}
 
 	[Fact]

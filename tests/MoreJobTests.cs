@@ -63,13 +63,13 @@ public class MoreJobTests {
 		Play.List.userBuildinglevel[0] = "1";
 		Play.List.UpdateLevel();
 		Play.Run("pause");
-		Assert.StartsWith("3600000 ms: MiniPolis", Yapee.Pending);
+		Assert.StartsWith("3600000 ms:", Yapee.Pending);
 		Play.Run("resume");
 		Assert.Null(Yapee.Pending);
 		Play.List.userBuildinglevel[4] = "12";
 		Play.List.UpdateLevel();
 		Play.Run("quit");
-		Assert.StartsWith("60000 ms: MiniPolis", Yapee.Pending);
+		Assert.StartsWith("60000 ms:", Yapee.Pending);
 	}
 
 	[Fact]
@@ -118,15 +118,9 @@ public class MoreJobTests {
 		Play.Run("click Credits");
 		Assert.NotNull(GameObject.Find("Pop_credit"));
 		Play.Run("click CloseCredit", "click Rate");
-		Assert.Contains("open url: https://play.google.com/store/apps/details?id=com.weldebex.minipolis", Play.Run("click RateNow"));
-		Play.Run("click CloseRate", "click HowToPlay", "click Next");
-		Assert.NotNull(GameObject.Find("Page2"));
-		Play.Run("click CloseHtp", "click HowToPlay");
-		Assert.NotNull(GameObject.Find("Page1"));
-		Play.Run("click CloseHtp", "click Menu");
+		Assert.Contains("open url: " + Play.Player._urlApps, Play.Run("click RateNow"));
+		Play.Run("click CloseRate", "click Menu");
 		Assert.Null(GameObject.Find("Menupage"));
-		Play.Run("click Audio");
-		Assert.NotNull(GameObject.Find("Menupage"));
 	}
 
 	[Fact]

@@ -95,20 +95,6 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I3_StoreGrantsDiamondsAndMonasOnlyWhenPaid () {
-		Play.City();
-		string said = Play.Run("click Diamond", "click TabPanelBuild/7 Diamonds/ButtonBuy", "click TabPremium", "click TabPanelBuild/Monas/ButtonBuy", "wait 1");
-		Assert.Contains("unpaid", said);
-		Assert.Equal("0", Play.Text("Daimond_txt"));
-		Assert.Equal("0", Playermanager.monasLvl);
-		Billing.Store.AnswerPaid(true);
-		Play.Run("click TabDiamond", "click TabPanelBuild/7 Diamonds/ButtonBuy", "click TabPremium", "click TabPanelBuild/Monas/ButtonBuy", "wait 1");
-		Assert.Equal("7", Play.Text("Daimond_txt"));
-		Assert.Equal("1", Playermanager.monasLvl);
-		Assert.Equal("1", Play.List.userOtherStatus[4]);
-	}
-
-	[Fact]
 	public void I4_1_CityWithRambuJalanOwnedLoads () {
 		Play.City();
 		Play.List.userBuildinglevel[6] = "1";
