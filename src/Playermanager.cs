@@ -2493,12 +2493,8 @@ public class Playermanager : MonoBehaviour {
 			float hourtDif = (24-hourt)+ float.Parse(hours);
 			currentDays = (hourtDif -1)* 60 +(60 - minx);
 		}else{
-			// Two days or more, or another month: the effect has ended.
+			// Two days or more, or another month: the effect has ended (below).
 			currentDays = timeDifferance + 1;
-			efekPRJ = false;
-			dateActivate = "0";
-			prjLvl = "0";
-			destroyFireWorks();
 		}
 		// The limit is 480 minutes (8 hours). Fireworks are regenerated on every check, so a
 		// restored effect shows them again.

@@ -3,10 +3,7 @@ using UnityEngine;
 
 public class SpriteCollection {
 
-	string sheet;
-
 	public SpriteCollection (string sheet) {
-		this.sheet = sheet;
 	}
 
 	public Sprite GetSingleSprite (string path) {

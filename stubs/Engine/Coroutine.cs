@@ -7,15 +7,11 @@ namespace UnityEngine {
 		internal MonoBehaviour owner;
 		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
 		internal bool done;
-		internal object wait;
 		internal int frame;
 
-		// May it go on now: never in the frame it yielded; then after a frame, or the awaited coroutine.
+		// May it go on now: never in the frame it yielded.
 		internal bool Ready() {
-			if (frame >= Time.frameCount) {
-				return false;
-			}
-			return !(wait is Coroutine) || ((Coroutine)wait).done;
+			return frame < Time.frameCount;
 		}
 
 		// Runs to the next yield: a nested IEnumerator (CustomYieldInstruction too) runs inside it.
@@ -35,13 +31,11 @@ namespace UnityEngine {
 				} else if (routine.Current is IEnumerator) {
 					stack.Push((IEnumerator)routine.Current);
 				} else {
-					wait = routine.Current;
 					frame = Time.frameCount;
 					return;
 				}
 			}
 			done = true;
-			Host.Finished(this);
 		}
 	}
 }

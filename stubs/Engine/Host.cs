@@ -10,7 +10,7 @@ namespace UnityEngine {
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		static List<Coroutine> coroutines = new List<Coroutine>();
-		static List<KeyValuePair<Object, float>> doomed = new List<KeyValuePair<Object, float>>();
+		static List<Object> doomed = new List<Object>();
 		static Dictionary<int, Action> levels = new Dictionary<int, Action>();
 		static Dictionary<(Type, string), (MethodInfo, int)> methods = new Dictionary<(Type, string), (MethodInfo, int)>();
 		static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
@@ -68,10 +68,10 @@ namespace UnityEngine {
 			}
 			coroutines.RemoveAll(c => c.done || !c.owner);
 			global::iTween.Run(Time.deltaTime);
-			List<KeyValuePair<Object, float>> due = doomed.FindAll(d => d.Value <= Time.time);
-			doomed.RemoveAll(d => d.Value <= Time.time);
-			foreach (KeyValuePair<Object, float> d in due) {
-				DestroyNow(d.Key);
+			Object[] due = doomed.ToArray();
+			doomed.Clear();
+			foreach (Object d in due) {
+				DestroyNow(d);
 			}
 			inFrame = false;
 			if (pendingLevel >= 0) {
@@ -215,12 +215,12 @@ namespace UnityEngine {
 			touching = now;
 		}
 
-		internal static void Destroy(Object obj, float t) {
+		internal static void Destroy(Object obj) {
 			if (!obj) {
 				return;
 			}
-			if (inFrame || t > 0) {
-				doomed.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
+			if (inFrame) {
+				doomed.Add(obj);
 			} else {
 				DestroyNow(obj);
 			}
@@ -325,15 +325,6 @@ namespace UnityEngine {
 			coroutines.Add(c);
 			c.Advance();
 			return c;
-		}
-
-		// The coroutines that yielded c go on in the frame it ends.
-		internal static void Finished(Coroutine c) {
-			foreach (Coroutine waiting in coroutines.ToArray()) {
-				if (waiting.wait == c && !waiting.done && waiting.Ready()) {
-					waiting.Advance();
-				}
-			}
 		}
 
 		internal static void StopCoroutines(Predicate<Coroutine> match) {

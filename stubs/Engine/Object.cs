@@ -26,7 +26,7 @@ namespace UnityEngine {
 			return Clone(original, position, rotation);
 		}
 
-		public static void Destroy(Object obj) { Host.Destroy(obj, 0); }
+		public static void Destroy(Object obj) { Host.Destroy(obj); }
 
 		public static void DontDestroyOnLoad(Object target) {
 			(target as GameObject ?? ((Component)target).gameObject).ddol = true;
