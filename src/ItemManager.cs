@@ -406,7 +406,8 @@ public class ItemManager : MonoBehaviour
         // Only "C" and "D" are handled here. Dollar rows fall through with no change.
         if (TYPEpurchase == "C")
         {
-            if (Playermanager.currentCoin >= price)
+            // A Land Permit at 4 is at its cap: nothing is taken and nothing changes.
+            if (Playermanager.currentCoin >= price && !(nameItem == "Land Permit" && listPrice.GetComponent<ListitemManager>().userOtherStatus[id - 1] == "4"))
             {
                 
                 if (Playermanager.soundEffect_on)
@@ -416,8 +417,6 @@ public class ItemManager : MonoBehaviour
                     audiosrc.PlayOneShot(clip);
                 }
 
-                // Coins are deducted even when a Land Permit is already at 4 and its level does
-                // not change.
                 Playermanager.currentCoin -= price;
 
                 if (TYPE == "building")
@@ -573,8 +572,8 @@ public class ItemManager : MonoBehaviour
     public void OnUpdateClick()
     {
         int price = int.Parse(priceItem);
-        // Upgrade clicks compare only against coins.
-        if (Playermanager.currentCoin >= price)
+        // The price is compared with the row's own currency.
+        if ((TYPEpurchase == "C" && Playermanager.currentCoin >= price) || (TYPEpurchase == "D" && Playermanager.currentDiamond >= price))
         {
             onAnim();
 
@@ -629,7 +628,8 @@ public class ItemManager : MonoBehaviour
 
         if (TYPEpurchase == "C")
         {
-            if (Playermanager.currentCoin >= price)
+            // A Land Permit at 4 is at its cap: nothing is taken and nothing changes.
+            if (Playermanager.currentCoin >= price && !(nameItem == "Land Permit" && listPrice.GetComponent<ListitemManager>().userOtherStatus[id - 1] == "4"))
             {
                 Playermanager.currentCoin -= price;
 

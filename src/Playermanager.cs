@@ -809,7 +809,7 @@ public class Playermanager : MonoBehaviour {
 			menuPage.SetActive(true);
 		}else{
 			settingmenu2 = false;
-
+			menuPage.SetActive(false);
 		}
 	}
 	
@@ -947,9 +947,9 @@ public class Playermanager : MonoBehaviour {
 	public void CallNotification(long delay,string titles,string messages){
 		
 		AndroidJavaObject yapee = new AndroidJavaObject("com.project.pluginnotification.Yapee");
-		// A reminder is scheduled only once rumahrtLvl is above 0. The delay arrives in seconds
-		// and is passed on in milliseconds.
-		if(yapee !=null && int.Parse(rumahrtLvl) > 0) {
+		// A reminder is scheduled only once rumahrtLvl or rumahrwLvl is above 0. The delay arrives
+		// in seconds and is passed on in milliseconds.
+		if(yapee !=null && (int.Parse(rumahrtLvl) > 0 || int.Parse(rumahrwLvl) > 0)) {
 						Debug.Log("call plugin");
 						yapee.Call("Shedule", delay*1000, titles ,messages, "com.unity3d.player.UnityPlayerNativeActivity");
 				} else {
@@ -1082,6 +1082,10 @@ public class Playermanager : MonoBehaviour {
 					
 					if(SaveData.current.data1.watchVideo != null){
 						WatchVid = SaveData.current.data1.watchVideo;
+						// A video watched before a quit is rewarded on the next start.
+						if(WatchVid == "1"){
+							videoViewmode = true;
+						}
 					}else{
 						WatchVid = "0";
 					}
@@ -1123,11 +1127,11 @@ public class Playermanager : MonoBehaviour {
 					
 					currentDiamond = int.Parse(crystal);
 					Click = int.Parse(clickz);
-					// Ten or more digits can exceed int range (2,147,483,647). Such a value is not
-					// parsed, and currentCoin keeps what it already held.
-					if(coins.Length > 9){
-					}else{
-						currentCoin = int.Parse(coins);
+					// A value outside int range (2,147,483,647) is not parsed, and currentCoin keeps
+					// what it already held.
+					int loadedCoin;
+					if(int.TryParse(coins, out loadedCoin)){
+						currentCoin = loadedCoin;
 					}
 					Coints = currentCoin;
 					Debug.Log(coins+","+currentCoin);
@@ -1233,7 +1237,7 @@ public class Playermanager : MonoBehaviour {
 					// On the same day, minutes since midnight are compared: last 10:05 (605) and
 					// now 12:20 (740) give 135. TaxTime is in seconds, so "1800" waits 30 minutes,
 					// and anything under 60 counts as 1 minute.
-					if(lastDay == days){
+					if(lastDay == days && lastMonth == months && lastYear == years){
 						int counter = int.Parse(minute)+(60*int.Parse(hours));
 						int lcounter = int.Parse(lastMinute)+(60*int.Parse(lastHours));
 						int times = counter - lcounter;
@@ -1255,10 +1259,8 @@ public class Playermanager : MonoBehaviour {
 						}
 						
 					}
-					else if(int.Parse(lastDay) < int.Parse(days)){
-						// Only the day of the month is compared. A later day adds one play day and
-						// offers the tax. A lower day number, as after a month change, matches
-						// neither branch.
+					else{
+						// Any other date is a later day: it adds one play day and offers the tax.
 						int counter = int.Parse(PlayDay);
 						counter = counter +1;
 						PlayDay = counter.ToString();
@@ -1819,8 +1821,8 @@ public class Playermanager : MonoBehaviour {
 	float maxGetdaimond = 5;
 	
 	/// <summary>
-	/// Alternates between opening and closing. currentZeppline counts closed rewards; when it
-	/// reaches five, the next opening shows a diamond icon and text and the counter restarts.
+	/// Alternates between opening and closing. currentZeppline counts collected coin rewards; when
+	/// it reaches five, the next popup shows and pays a diamond, and the counter restarts.
 	/// </summary>
 	public void openClosePopAftervideo(){
 		
@@ -1830,7 +1832,6 @@ public class Playermanager : MonoBehaviour {
 		
 		if(currentZeppline == maxGetdaimond){
 			dt =1;
-			currentZeppline = 0;
 		}
 		
 		if(!pop_afterVideo){
@@ -1863,14 +1864,15 @@ public class Playermanager : MonoBehaviour {
 		}else if(pop_afterVideo){
 			if(dt == 0){
 				getBonusVideo();
+				currentZeppline += 1;
 			}else if(dt == 1){
 				getDaimond();
+				currentZeppline = 0;
 			}
 			
 			videoViewmode = false;
 			WatchVid = "0";
 			pop_afterVideo = false;
-			currentZeppline += 1;
 			popup_bg.SetActive(false);
 			popup_aftervideo.SetActive(false);
 			

@@ -259,10 +259,9 @@ public class TrashManager : MonoBehaviour {
 	}
 	
 	void callDead () {
-		CallCoinFly();
-		// Both calls run rewad, which rolls its own random number, so the coins added in
-		// CallCoinFly can differ from the amount shown by CallCoin.
-		CallCoin();
+		int total_coin = rewad();
+		CallCoinFly(total_coin);
+		CallCoin(total_coin);
 		iTween.ScaleTo(gameObject, iTween.Hash("x",0.0f,"y",0.1f,"easeType","easeOutElastic","delay",0.3f,"time", 0.5f,"oncomplete","deadAnimDone"));
 	}
 
@@ -361,9 +360,7 @@ public class TrashManager : MonoBehaviour {
 	
 	}
 	
-	void CallCoinFly () {
-		int total_coin = rewad();
-		
+	void CallCoinFly (int total_coin) {
 		Playermanager.currentCoin += total_coin;
 		Playermanager.collectCoin += total_coin;
 		Playermanager.destroy_obstacle_game++;
@@ -371,9 +368,7 @@ public class TrashManager : MonoBehaviour {
 		
 	}
 	
-	void CallCoin () {
-		int total_coin = rewad();
-		
+	void CallCoin (int total_coin) {
 		Transform holder =GameObject.Find("coinholder").gameObject.transform;
 		
 		GameObject Text = (GameObject) Instantiate (hpText, Vector3.zero, Quaternion.identity);

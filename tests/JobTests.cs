@@ -1,4 +1,4 @@
-// One short test a job (../shared/JOBS.md), through player/'s levels and typed commands.
+// The game's jobs, one short test each, through player/'s levels and typed commands.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -9,7 +9,7 @@ using Xunit;
 
 public class JobTests {
 	[Fact]
-	public void J01_SplashFadesPlaysAndOpensTitle () {
+	public void SplashFadesPlaysAndOpensTitle () {
 		Play.New(0);
 		string said = Play.Run("wait 4");
 		Assert.Contains("Audio/bgm_vitamin", said);
@@ -19,7 +19,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J02_TitleShowsVersionAndTracePlayOpensANewOrTheSavedCity () {
+	public void TitleShowsVersionAndTracePlayOpensANewOrTheSavedCity () {
 		Play.New(1);
 		Play.Run("wait 0.1");
 		Assert.Equal("VERSION 1.2 BETA", Play.Text("version"));
@@ -32,7 +32,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J03_NewCityMakesTheSaveAndShowsHowToPlayFirst () {
+	public void NewCityMakesTheSaveAndShowsHowToPlayFirst () {
 		Play.New(1);
 		Play.Run("click Play", "click Build", "wait 0.1");
 		Assert.Equal(3, Application.loadedLevel);
@@ -48,13 +48,15 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J04_TapsClearTheObstacleForCoinsThatCountUpOnTheHud () {
+	public void TapsClearTheObstacleForCoinsThatCountUpOnTheHud () {
 		Play.City();
 		Play.Run("wait 1", "tap obstacle", "tap obstacle", "tap obstacle", "tap obstacle", "tap obstacle", "wait 0.3");
 		Assert.Equal(1, Playermanager.destroy_obstacle_game);
 		Assert.Equal(1, Playermanager.CurrentObstacle);
 		// Container Sampah at level 0 pays the draw, 1 to 10 coins; the HUD waits for them to fly.
 		Assert.InRange(Playermanager.currentCoin, 1, 10);
+		// The number shown at the obstacle is the amount paid.
+		Assert.Equal(Playermanager.currentCoin.ToString(), Host.Objects().Find(o => o.name == "trash_hp(Clone)").GetComponent<Text>().text);
 		Assert.Equal("0", Play.Text("Coin_txt"));
 		Play.Run("wait 2");
 		Assert.Equal(Playermanager.currentCoin.ToString(), Play.Text("Coin_txt"));
@@ -66,7 +68,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J05_PosKamlingHitsTheObstacleEveryTwoSeconds () {
+	public void PosKamlingHitsTheObstacleEveryTwoSeconds () {
 		Play.City();
 		Play.Run("wait 11");
 		Assert.Equal(0, Playermanager.destroy_obstacle_game);
@@ -79,7 +81,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_HudShowsTheTotalsShortened () {
+	public void HudShowsTheTotalsShortened () {
 		LoadCity(save => {
 			save.coin = "1234567"; save.collectCoin = "123456"; save.clicks = "12345"; save.upgrades = "7";
 			save.crystal = "12"; save.pendudukLvl = "4"; save.populasi = "5"; save.rumahrtLvl = "2";
@@ -90,7 +92,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_HudCountsUpAcrossLargeGaps () {
+	public void HudCountsUpAcrossLargeGaps () {
 		// 151 people from a save, then a tax of 1,000,100 (Airport level 91, Rumah RT 1) collected.
 		LoadCity(save => { save.pendudukLvl = "50"; save.karyawanLvl = "50"; save.populasi = "151"; save.airportLvl = "91"; save.rumahrtLvl = "1"; });
 		Play.Run("click CollectTax", "wait 3");
@@ -98,7 +100,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J07_ShopBuysUpgradesAndRefusesWhenCoinsFallShort () {
+	public void ShopBuysUpgradesAndRefusesWhenCoinsFallShort () {
 		Play.City();
 		Playermanager.currentCoin = 30;
 		Play.Run("click Shop");
@@ -119,7 +121,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J08_LandPermitAddsAnObstacleTypeAndUnlocksRows () {
+	public void LandPermitAddsAnObstacleTypeAndUnlocksRows () {
 		LoadCity(save => { save.coin = "1000"; save.pendudukLvl = "4"; save.karyawanLvl = "10"; save.populasi = "25"; });
 		Play.Run("click Shop");
 		Assert.Equal("Need Land Permit 1", Cell("Apotek", "Block/lock_txt"));
@@ -131,7 +133,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_BalaiKotaAndGedungDprForDiamonds () {
+	public void BalaiKotaAndGedungDprForDiamonds () {
 		LoadCity(save => { save.crystal = "25"; save.rumahrtLvl = "1"; save.containersampahLvl = "99"; });
 		Play.Run("click CollectTax", "click Shop", "click TabPremium", "click Balai Kota/ButtonBuy", "wait 1", "click Shop", "click Gedung DPR/ButtonBuy", "wait 1");
 		Assert.Equal("Building/Balai Kota", Play.Get<SpriteRenderer>("buildingUpgrade0").sprite.name);
@@ -148,7 +150,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_PrjFireworksAndPopBonusWhileItsRowIsLocked () {
+	public void PrjFireworksAndPopBonusWhileItsRowIsLocked () {
 		Play.City();
 		Playermanager.currentDiamond = 5;
 		Play.Run("click Shop", "click TabPremium", "click PRJ/ButtonBuy", "wait 11");
@@ -160,7 +162,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_PrjStartedAYearAgoHasEndedOnLoad () {
+	public void PrjStartedAYearAgoHasEndedOnLoad () {
 		DateTime now = DateTime.Now;
 		LoadCity(save => { save.prjLvl = "1"; save.ActivePRJ = now.Day + "->" + now.Month + "->" + (now.Year - 1) + "->" + now.Hour + "->" + now.Minute; });
 		Assert.Equal(0, Count("fireworks(Clone)"));
@@ -168,7 +170,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_DollarPurchasesGrantOnlyWhenTheStorePays () {
+	public void DollarPurchasesGrantOnlyWhenTheStorePays () {
 		Play.City();
 		string said = Play.Run("click Diamond", "click 3 Diamonds/ButtonBuy", "click TabPremium", "click Monas/ButtonBuy", "wait 1");
 		Assert.Contains("Billing: buy monas: unpaid", said);
@@ -182,7 +184,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_DiamondButtonOpensTheShopOnTheDiamondTab () {
+	public void DiamondButtonOpensTheShopOnTheDiamondTab () {
 		Play.City();
 		Play.Run("click Shop", "wait 1", "click CloseShop", "wait 1", "click Diamond");
 		Assert.Equal("$1.00", Cell("3 Diamonds", "ButtonBuy/TextCost"));
@@ -193,7 +195,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_OfflineTaxPopsUpOnLoadAndCollectingPaysIt () {
+	public void OfflineTaxPopsUpOnLoadAndCollectingPaysIt () {
 		// Last saved on an earlier day.
 		LoadCity(save => { save.rumahrtLvl = "1"; save.tax_time = "3600"; });
 		Assert.Equal("100", Play.Text("get_txt"));
@@ -206,7 +208,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_WalkersShowHeartsThatPayWhenTapped () {
+	public void WalkersShowHeartsThatPayWhenTapped () {
 		Play.City();
 		Play.Run("wait 89");
 		Assert.Equal(0, Count("balonLove(Clone)"));

@@ -1,4 +1,5 @@
-// Job tests J14-J26 (../shared/JOBS.md): one short test a job through player/'s levels and typed commands, public calls for J24-J26.
+// More of the game's jobs, one short test each, through player/'s levels and typed commands; public calls for the save bundle,
+// the currency converter and the saved-level answer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,12 +13,14 @@ using Xunit;
 
 public class MoreJobTests {
 	[Fact]
-	public void J14_ZeppelinVideoPaysTenTimesTheTax () {
+	public void ZeppelinVideoPaysTenTimesTheTax () {
 		Play.City();
 		Playermanager.currentCoin = 25;
 		Play.Run("click Shop", "click Rumah RT/ButtonBuy", "wait 1", "tap balon");
 		Assert.Contains("Vungle: play ad", Play.Run("click Watch"));
-		Play.Run("pause", "resume");
+		// Quit while the ad plays: the next start rewards it.
+		Play.Run("quit");
+		Play.Reload();
 		Assert.Equal("1000", Play.Text("reward_txt"));
 		Play.Run("click Collect", "wait 3");
 		Assert.Equal("1.000", Play.Text("Coin_txt"));
@@ -25,7 +28,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J14_BalloonOffersTheVideoAgainOnlyAfterItsLap () {
+	public void BalloonOffersTheVideoAgainOnlyAfterItsLap () {
 		Play.City();
 		Play.Run("tap balon", "click Watch", "pause", "resume", "click Collect", "tap balon");
 		Assert.Null(GameObject.Find("Pop_video"));
@@ -34,7 +37,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J15_QuitSavesAndTheNextStartRestoresOnALaterDay () {
+	public void QuitSavesAndTheNextStartRestoresOnALaterDay () {
 		Play.City();
 		Play.List.userBuildinglevel[0] = "2";
 		Play.List.userPeoplelevel[0] = "3";
@@ -55,7 +58,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J16_PauseWithTaxBuildingsSchedulesTheReminderAndResumeClearsIt () {
+	public void PauseWithTaxBuildingsSchedulesTheReminderAndResumeClearsIt () {
 		Play.City();
 		Play.Run("pause");
 		Assert.Null(Yapee.Pending);
@@ -66,6 +69,8 @@ public class MoreJobTests {
 		Assert.StartsWith("3600000 ms:", Yapee.Pending);
 		Play.Run("resume");
 		Assert.Null(Yapee.Pending);
+		// Rumah RW without Rumah RT has its reminder too.
+		Play.List.userBuildinglevel[0] = "0";
 		Play.List.userBuildinglevel[4] = "12";
 		Play.List.UpdateLevel();
 		Play.Run("quit");
@@ -73,7 +78,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J17_SwipesMoveTheCameraWithinThePermitRange () {
+	public void SwipesMoveTheCameraWithinThePermitRange () {
 		Play.City();
 		Play.Run("swipe left", "wait 1");
 		Assert.Equal(0, Camera.main.transform.position.x);
@@ -92,7 +97,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J18_BuyingAStationBringsTheTrainAndRails () {
+	public void BuyingAStationBringsTheTrainAndRails () {
 		Play.City();
 		Play.List.userOtherStatus[0] = "4";
 		Play.List.UpdateLevel();
@@ -109,7 +114,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J19_MenuPagesAndButtons () {
+	public void MenuPagesAndButtons () {
 		Play.City();
 		Play.Run("click Menu");
 		Assert.NotNull(GameObject.Find("Menupage"));
@@ -124,7 +129,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J20_EverySixthShopPressShowsAnInterstitialUntilMonas () {
+	public void EverySixthShopPressShowsAnInterstitialUntilMonas () {
 		Play.City();
 		string said = Play.Run("click Shop", "click Shop", "click Shop", "click Shop", "click Shop");
 		Assert.DoesNotContain("show interstitial", said);
@@ -136,20 +141,25 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J21_GooglePlaySignInLeaderboardAndAchievements () {
+	public void GooglePlaySignInLeaderboardAndAchievements () {
 		Play.City();
 		Host.Start(1);
-		Assert.Contains("Google Play Games sign-in as Local Player", Play.Run("click GooglePlay"));
+		string said = Play.Run("click GooglePlay");
+		Assert.Contains("Google Play Games sign-in as Local Player", said);
+		// At the title the answer opens the saved city, and the city's own answer (popup, upload) does not run.
 		Assert.Equal(3, Application.loadedLevel);
+		Assert.Null(GameObject.Find("info_txt"));
+		Assert.DoesNotContain("Upload", said);
+		Play.City();
 		Play.Run("click Menu", "click PlayGamelogin");
 		Assert.Equal("GOOGLE PLAY GAMES LOGIN SUCCESS", Play.Text("info_txt"));
-		string said = Play.Run("click CloseInfo", "click Leaderboard", "click Achievements");
+		said = Play.Run("click CloseInfo", "click Leaderboard", "click Achievements");
 		Assert.Contains("leaderboard LEADERBOARD_ID: Local Player 1", said);
 		Assert.Contains("achievements: ACHIEVEMENT_ID_SOCIALITE", said);
 	}
 
 	[Fact]
-	public void J21_PassiveClearingUnlocksCoinAndPopulationAchievements () {
+	public void PassiveClearingUnlocksCoinAndPopulationAchievements () {
 		Play.City();
 		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "click Menu");
 		Play.List.userBuildinglevel[2] = "1";
@@ -163,7 +173,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J22_FacebookSignInInTheCity () {
+	public void FacebookSignInInTheCity () {
 		Play.City();
 		Play.Run("click Menu", "click FacebookName");
 		Assert.Equal("Local Player", Play.Text("Trace"));
@@ -173,7 +183,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J23_SignedInCityUploadsOnShopClosePauseAndQuit () {
+	public void SignedInCityUploadsOnShopClosePauseAndQuit () {
 		Play.Server();
 		Play.City();
 		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "click Menu");
@@ -183,7 +193,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J23_TitleSignInDownloadsTheCloudSaveOrStartsANewCity () {
+	public void TitleSignInDownloadsTheCloudSaveOrStartsANewCity () {
 		string stored = Path.Combine(Play.Server(), "player1data.dat");
 		Play.City();
 		Playermanager.currentCoin = 777;
@@ -200,7 +210,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J24_SaveBundleRoundTripsAndRejectsForeignOrEmptyInput () {
+	public void SaveBundleRoundTripsAndRejectsForeignOrEmptyInput () {
 		SaveData.current = new SaveData();
 		SaveData.current.data1.coin = "1234";
 		byte[] bytes = SaveDataBundle.ToByteArray(new SaveDataBundle());
@@ -213,7 +223,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J25_CurrencyConverterSetsMoneyCurrencyFromTheServer () {
+	public void CurrencyConverterSetsMoneyCurrencyFromTheServer () {
 		Play.Server();
 		Play.New(1);
 		CoreManager core = Play.Get<CoreManager>("CoreManager");
@@ -227,7 +237,7 @@ public class MoreJobTests {
 	}
 
 	[Fact]
-	public void J26_LevelSavedKeepsTheResultAndShowsItInTheCity () {
+	public void LevelSavedKeepsTheResultAndShowsItInTheCity () {
 		Play.New(1);
 		CoreManager.onLevelSaved(true);
 		Assert.True(CoreManager.SaveSuccess);

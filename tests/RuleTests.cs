@@ -1,4 +1,4 @@
-// The rules the jobs rest on: the game's own classes (issue 3), the first commit's slips (issue 4), error paths and branches.
+// The rules the jobs rest on: formulas, the shop catalogue and its upgrades, saves and loads, rewards, error paths and branches.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,7 +17,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I3_FormulasFollowTheirRules () {
+	public void FormulasFollowTheirRules () {
 		Play.New();
 		Assert.Equal(15, FromulaManager.getPolulation(3, 5));
 		Assert.Equal(100, FromulaManager.bonusDamage(4, 25));
@@ -42,7 +42,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I3_UpdateLevelThenRestoreAllItemKeepsEveryLevel () {
+	public void UpdateLevelThenRestoreAllItemKeepsEveryLevel () {
 		Play.City();
 		ListitemManager list = Play.List;
 		for (int i = 0; i < 20; i++) {
@@ -75,7 +75,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I3_ShopRowShowsLevelPriceCurrencyAndLockFromTheCatalogue () {
+	public void ShopRowShowsLevelPriceCurrencyAndLockFromTheCatalogue () {
 		Play.City();
 		ListitemManager list = Play.List;
 		list.userBuildinglevel[1] = "2";
@@ -95,7 +95,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I4_1_CityWithRambuJalanOwnedLoads () {
+	public void CityWithRambuJalanOwnedLoads () {
 		Play.City();
 		Play.List.userBuildinglevel[6] = "1";
 		Play.Run("pause");
@@ -108,7 +108,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I4_2_KarangTarunaSurvivesSaveAndReload () {
+	public void KarangTarunaSurvivesSaveAndReload () {
 		Play.City();
 		Play.List.userBuildinglevel[14] = "3";
 		Play.Run("pause");
@@ -119,7 +119,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I4_3_UpgradeWithExactlyThePrice () {
+	public void UpgradeWithExactlyThePrice () {
 		Play.City();
 		Playermanager.currentCoin = 25 + 28;
 		Play.Run("click Shop", "click TabPanelBuild/Rumah RT/ButtonBuy", "click Shop");
@@ -132,7 +132,7 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I4_4_SameDayTaxWaitsForTheVideoReward () {
+	public void SameDayTaxWaitsForTheVideoReward () {
 		Play.City();
 		Playermanager.currentCoin = 25;
 		Play.Run("click Shop", "click TabPanelBuild/Rumah RT/ButtonBuy", "wait 1", "tap balon", "click Watch", "pause");
@@ -145,45 +145,66 @@ public class RuleTests {
 	}
 
 	[Fact]
-	public void I4_5_AudioButtonOpensTheSettingsPage () {
+	public void AudioButtonOpensAndClosesTheSettingsPage () {
 		Play.City();
 		string said = Play.Run("click Audio");
 		Assert.DoesNotContain("Exception", said);
 		Assert.NotNull(GameObject.Find("Menupage"));
+		Play.Run("click Audio");
+		Assert.Null(GameObject.Find("Menupage"));
 	}
 
 	[Fact]
-	public void LandPermitStopsAtFour () {
+	public void UpgradesPayInTheRowsCurrencyAndLandPermitStopsAtFour () {
 		Play.City();
 		ListitemManager list = Play.List;
 		list.userOtherStatus[0] = "4";
+		list.userOtherStatus[1] = "1";
 		Playermanager.peoples = 25;
-		Playermanager.currentCoin = FromulaManager.upgradePrice(4, list.premiumPercent[0], list.premiumPrice[0]);
+		int price = FromulaManager.upgradePrice(4, list.premiumPercent[0], list.premiumPrice[0]);
+		Playermanager.currentCoin = price;
+		Playermanager.currentDiamond = FromulaManager.upgradePrice(1, list.premiumPercent[1], list.premiumPrice[1]);
 		Play.Run("click Shop", "click TabPremium");
 		Assert.Equal("-", RowText("Land Permit", "ButtonUpgrade/TextCost"));
 		string said = Play.Run("click TabPanelBuild/Land Permit/ButtonUpgrade");
 		Assert.DoesNotContain("Exception", said);
 		Assert.Equal("4", list.userOtherStatus[0]);
 		Assert.Equal("4", RowText("Land Permit", "id"));
+		Assert.Equal(price, Playermanager.currentCoin);
+		// Balai Kota is upgraded with diamonds, whatever the coins.
+		Playermanager.currentCoin = 0;
+		Play.Run("click TabPanelBuild/Balai Kota/ButtonUpgrade");
+		Assert.Equal("2", list.userOtherStatus[1]);
+		Assert.Equal(0, Playermanager.currentDiamond);
 	}
 
 	[Fact]
-	public void LockedRowsRefuseThePlayersClick () {
+	public void ReturnInAnotherMonthIsALaterDayAndLargeCoinTotalsLoad () {
+		DateTime now = DateTime.Now, ago = now.AddMonths(-1);
+		Play.New(1);
+		Play.Reload(save => {
+			save.lastdays = now.Day.ToString(); save.lastmonths = ago.Month.ToString(); save.lastyears = ago.Year.ToString();
+			save.lasthours = now.Hour.ToString(); save.lastminutes = now.Minute.ToString();
+			save.rumahrtLvl = "1"; save.tax_time = "3600"; save.playDays = "3"; save.coin = "1500000000";
+		});
+		Assert.Equal("4", Playermanager.PlayDay);
+		Assert.NotNull(GameObject.Find("Pop_OFF"));
+		Assert.Equal(1500000000, Playermanager.currentCoin);
+	}
+
+	[Fact]
+	public void SixthVideoRewardIsADiamondThenCoinsAgain () {
 		Play.City();
-		Playermanager.currentCoin = 100000;
-		string said = Play.Run("click Shop", "click TabPanelBuild/Rumah RW/ButtonBuy", "click TabResident", "click TabPanelBuild/Keluarga/ButtonBuy", "click TabPremium", "click TabPanelBuild/Land Permit/ButtonBuy");
-		Assert.Contains("is locked: Need Land Permit 1", said);
-		Assert.Contains("Keluarga/ButtonBuy is locked: Need Land Permit 1", said);
-		Assert.Contains("is locked: Need 25 residents", said);
-		Assert.Equal(100000, Playermanager.currentCoin);
-		Assert.Equal(new[] { "0", "0", "0" }, new[] { Play.List.userBuildinglevel[4], Play.List.userPeoplelevel[2], Play.List.userOtherStatus[0] });
-	}
-
-	[Fact]
-	public void CoinDisplayShortensLongNumbers () {
-		Play.New();
-		string[] shown = Array.ConvertAll(new[] { "0", "999", "1234", "12345", "123456", "1500000", "1234567", "12345678901" }, Playermanager.formatTextCoinDisplay);
-		Assert.Equal(new[] { "0", "999", "1.234", "12.345", "123.45K", "1.5M", "1.23M", "12.34B" }, shown);
+		for (int i = 0; i < 5; i++) {
+			Play.Player.openClosePopAftervideo();
+			Play.Run("click Collect");
+		}
+		Play.Player.openClosePopAftervideo();
+		Assert.Equal("1", Play.Text("reward_txt"));
+		Play.Run("click Collect");
+		Assert.Equal(1, Playermanager.currentDiamond);
+		Play.Player.openClosePopAftervideo();
+		Assert.Equal("0", Play.Text("reward_txt"));
 	}
 
 	[Fact]

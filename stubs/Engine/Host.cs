@@ -74,9 +74,6 @@ namespace UnityEngine {
 				DestroyNow(d);
 			}
 			inFrame = false;
-			if (pendingLevel >= 0) {
-				Load(pendingLevel);
-			}
 		}
 
 		public static void Step(float seconds) {
@@ -128,13 +125,8 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static void LoadLevel(int level) {
-			if (inFrame) {
-				pendingLevel = level;
-			} else {
-				Load(level);
-			}
-		}
+		// As in the engine, a requested level loads between frames, never inside the caller.
+		internal static void LoadLevel(int level) { pendingLevel = level; }
 
 		// Destroys all but the DontDestroyOnLoad objects, builds the level, then Awake and OnEnable in creation order.
 		static void Load(int level) {
