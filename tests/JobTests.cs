@@ -1,8 +1,6 @@
 // The game's jobs, one short test each, through player/'s levels and typed commands.
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;

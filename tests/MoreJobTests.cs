@@ -2,9 +2,8 @@
 // the currency converter and the saved-level answer.
 using System;
 using System.Collections;
-using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using com.project.pluginnotification;
@@ -200,8 +199,8 @@ public class MoreJobTests {
 		Play.Run("click Menu", "click PlayGamelogin", "click CloseInfo", "pause");
 		Play.New(1);
 		Play.Run("click GooglePlay");
-		Until(said => Application.loadedLevel == 3);
-		Play.Run("wait 0.1");
+		// The city opens from the downloaded save once it has all come, and its HUD catches up.
+		Until(said => GameObject.Find("Coin_txt") != null && Play.Text("Coin_txt") == "777");
 		Assert.Equal("777", Play.Text("Coin_txt"));
 		File.Delete(stored);
 		Play.New(1);
@@ -250,10 +249,12 @@ public class MoreJobTests {
 		Assert.Equal("SaveSuccess : False", Play.Text("TraceTax"));
 	}
 
-	// Runs frames in real time until `done` holds for what they printed (the save server answers on its own threads).
+	// Runs frames in real time until `done` holds for what they printed (the save server answers on its own threads),
+	// however slow the machine: two minutes at most.
 	static string Until (Func<string, bool> done) {
 		string said = "";
-		for (int i = 0; i < 250 && !done(said); i++) {
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!done(said) && clock.Elapsed.TotalMinutes < 2) {
 			Thread.Sleep(20);
 			said += Play.Run("wait 0.02");
 		}

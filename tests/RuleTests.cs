@@ -1,7 +1,6 @@
 // The rules the jobs rest on: formulas, the shop catalogue and its upgrades, saves and loads, rewards, error paths and branches.
 using System;
 using System.Collections.Generic;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
