@@ -63,7 +63,6 @@ public static class Levels {
 	// and below it the walkers (PeopleHolder's y -22.6 + -3.37..21.8).
 	static Camera Cam () {
 		Camera cam = Obj ("Main Camera", null, "MainCamera").AddComponent<Camera> ();
-		cam.orthographic = true;
 		cam.orthographicSize = 19.5f;
 		cam.transform.position = new Vector3 (0, -7.25f, -10);
 		return cam;

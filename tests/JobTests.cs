@@ -115,7 +115,7 @@ public class JobTests {
 		Assert.Equal(new[] { "2", "33" }, new[] { Cell("Rumah RT", "id"), Cell("Rumah RT", "ButtonUpgrade/TextCost") });
 		Play.Run("click TabResident", "click Penduduk/ButtonBuy", "wait 1");
 		Assert.Equal("2", Play.Text("People_txt"));
-		Assert.Equal(3, GameObject.FindGameObjectsWithTag("people").Length);
+		Assert.Equal(3, Host.Objects().FindAll(g => g.tag == "people" && g.activeInHierarchy).Count);
 	}
 
 	[Fact]

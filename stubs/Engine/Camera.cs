@@ -1,17 +1,16 @@
 // Stand-in for UnityEngine.Camera (orthographic, looking along +z) and Screen (1280 x 720).
 namespace UnityEngine {
 	public class Camera : Behaviour {
-		public bool orthographic { get; set; } = true;
 		public float orthographicSize { get; set; } = 5;
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
-		// The active, enabled camera tagged MainCamera.
+		// The active camera tagged MainCamera.
 		public static Camera main {
 			get {
 				foreach (GameObject g in Host.objects) {
 					Camera c = g.tag == "MainCamera" && g.activeInHierarchy ? g.GetComponent<Camera>() : null;
-					if (c != null && c.enabled) {
+					if (c != null) {
 						return c;
 					}
 				}
@@ -32,8 +31,7 @@ namespace UnityEngine {
 		}
 
 		public Vector3 ScreenToViewportPoint(Vector3 s) { return new Vector3(s.x / Screen.width, s.y / Screen.height, s.z); }
-		public Vector3 ViewportToScreenPoint(Vector3 v) { return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
-		public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(ViewportToScreenPoint(v)); }
+		public Vector3 ViewportToWorldPoint(Vector3 v) { return ScreenToWorldPoint(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z)); }
 
 		// From the world point at the camera's z, straight ahead.
 		public Ray ScreenPointToRay(Vector3 s) { return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0)), Vector3.forward); }

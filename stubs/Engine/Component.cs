@@ -19,19 +19,7 @@ namespace UnityEngine {
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
 	}
 
-	public class Behaviour : Component {
-		bool _enabled = true;
-
-		public bool enabled {
-			get { return _enabled; }
-			set {
-				if (_enabled != value) {
-					_enabled = value;
-					Host.Enabled(this);
-				}
-			}
-		}
-	}
+	public class Behaviour : Component { }
 
 	public class MonoBehaviour : Behaviour {
 		[NonSerialized] internal bool awoken, started;

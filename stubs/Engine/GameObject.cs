@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.GameObject: components, activation, lookup by name or tag, SendMessage.
+// Stand-in for UnityEngine.GameObject: components, activation, lookup by name, SendMessage.
 using System;
 using System.Collections.Generic;
 
@@ -122,10 +122,6 @@ namespace UnityEngine {
 
 		public static GameObject Find(string name) {
 			return Host.objects.Find(g => g.name == name && g.activeInHierarchy);
-		}
-
-		public static GameObject[] FindGameObjectsWithTag(string tag) {
-			return Host.objects.FindAll(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		}
 	}
 }

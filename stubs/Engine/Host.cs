@@ -156,14 +156,14 @@ namespace UnityEngine {
 			}
 		}
 
-		// Start (on scripts not yet started) or a frame message, on the enabled scripts of the active objects.
+		// Start (on scripts not yet started) or a frame message, on the scripts of the active objects.
 		static void Broadcast(string message) {
 			bool start = message == "Start";
 			for (int i = 0; i < objects.Count; i++) {
 				GameObject g = objects[i];
 				for (int j = 0; j < g.components.Count; j++) {
 					var s = g.components[j] as MonoBehaviour;
-					if (s != null && s.awoken && s.started != start && s.enabled && g.activeInHierarchy) {
+					if (s != null && s.awoken && s.started != start && g.activeInHierarchy) {
 						s.started = true;
 						Send(s, message, null);
 					}
@@ -187,7 +187,7 @@ namespace UnityEngine {
 					g.transform.position += body.velocity * Time.fixedDeltaTime;
 				}
 				foreach (Component c in g.components) {
-					if (c is Collider2D && ((Collider2D)c).enabled) {
+					if (c is Collider2D) {
 						colliders.Add((Collider2D)c);
 					}
 				}
@@ -233,7 +233,7 @@ namespace UnityEngine {
 			if (obj is Component) {
 				var c = (Component)obj;
 				var s = c as MonoBehaviour;
-				if (s != null && s.awoken && s.enabled && c.go.activeInHierarchy) {
+				if (s != null && s.awoken && c.go.activeInHierarchy) {
 					Send(s, "OnDisable", null);
 				}
 				c.go.components.Remove(c);
@@ -296,7 +296,7 @@ namespace UnityEngine {
 					s.awoken = true;
 					Send(s, "Awake", null);
 				}
-				if ((fresh || enable) && s.enabled && g.activeInHierarchy) {
+				if ((fresh || enable) && g.activeInHierarchy) {
 					Send(s, "OnEnable", null);
 				}
 			}
@@ -305,18 +305,11 @@ namespace UnityEngine {
 		static void Sleep(GameObject g) {
 			foreach (Component c in g.components.ToArray()) {
 				var s = c as MonoBehaviour;
-				if (s != null && s.awoken && s.enabled) {
+				if (s != null && s.awoken) {
 					Send(s, "OnDisable", null);
 				}
 			}
 			StopCoroutines(c => c.owner.go == g);
-		}
-
-		internal static void Enabled(Behaviour b) {
-			var s = b as MonoBehaviour;
-			if (s != null && s.awoken && s.go.activeInHierarchy) {
-				Send(s, s.enabled ? "OnEnable" : "OnDisable", null);
-			}
 		}
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine) {
@@ -352,10 +345,7 @@ namespace UnityEngine {
 				return;
 			}
 			try {
-				object result = m.Item1.Invoke(s, BindingFlags.DoNotWrapExceptions, null, m.Item2 == 0 ? null : new object[] { arg }, null);
-				if (result is IEnumerator) {
-					StartCoroutine(s, (IEnumerator)result);
-				}
+				m.Item1.Invoke(s, BindingFlags.DoNotWrapExceptions, null, m.Item2 == 0 ? null : new object[] { arg }, null);
 			} catch (Exception e) {
 				Report(e, s.GetType().Name + "." + name);
 			}

@@ -3,7 +3,7 @@ namespace UnityEngine {
 	public static class Input {
 		public static Touch[] touches { get; internal set; } = new Touch[0];
 		public static int touchCount { get { return touches.Length; } }
-		public static Vector3 mousePosition { get; internal set; }
+		public static Vector3 mousePosition { get; }
 
 		public static Touch GetTouch(int index) { return touches[index]; }
 		public static bool GetMouseButtonDown(int button) { return false; }

@@ -3,14 +3,12 @@ using System;
 
 namespace UnityEngine {
 	public class Collider2D : Behaviour {
-		public Vector2 offset { get; set; }
-
 		internal virtual Vector2 Box { get { return Vector2.zero; } }
 
 		public Bounds bounds {
 			get {
 				Vector3 s = transform.lossyScale;
-				return new Bounds(transform.position + (Vector3)offset, new Vector3(Box.x * Math.Abs(s.x), Box.y * Math.Abs(s.y), 0));
+				return new Bounds(transform.position, new Vector3(Box.x * Math.Abs(s.x), Box.y * Math.Abs(s.y), 0));
 			}
 		}
 
@@ -45,7 +43,7 @@ namespace UnityEngine {
 			foreach (GameObject g in Host.objects) {
 				if (g.activeInHierarchy) {
 					foreach (Component c in g.components) {
-						if (c is Collider2D && ((Collider2D)c).enabled && ((Collider2D)c).OverlapPoint(origin)) {
+						if (c is Collider2D && ((Collider2D)c).OverlapPoint(origin)) {
 							hit = new RaycastHit2D { collider = (Collider2D)c };
 						}
 					}

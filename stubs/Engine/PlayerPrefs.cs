@@ -17,11 +17,9 @@ namespace UnityEngine {
 			}
 		}
 
-		public static string GetString(string key) { return GetString(key, ""); }
-
-		public static string GetString(string key, string defaultValue) {
+		public static string GetString(string key) {
 			string value;
-			return Prefs.TryGetValue(key, out value) ? value : defaultValue;
+			return Prefs.TryGetValue(key, out value) ? value : "";
 		}
 
 		public static void SetString(string key, string value) {

@@ -11,9 +11,8 @@ namespace UnityEngine.Events {
 	public delegate void UnityAction();
 
 	// The listeners added at run time; a copy (Instantiate) starts with none.
-	[Serializable]
 	public class UnityEvent {
-		[NonSerialized] List<UnityAction> listeners = new List<UnityAction>();
+		List<UnityAction> listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { listeners.Add(call); }
 
@@ -50,7 +49,6 @@ namespace UnityEngine.UI {
 	public class Button : Selectable {
 		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
 
-		[Serializable]
 		public class ButtonClickedEvent : UnityEvent { }
 	}
 }

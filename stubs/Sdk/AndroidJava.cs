@@ -13,9 +13,9 @@ namespace UnityEngine {
 		protected readonly Type type;
 		protected readonly object instance;
 
-		public AndroidJavaObject(string className, params object[] args) {
+		public AndroidJavaObject(string className) {
 			type = FindClass(className);
-			instance = Activator.CreateInstance(type, args);
+			instance = Activator.CreateInstance(type);
 		}
 
 		protected AndroidJavaObject(Type type, object instance) {
@@ -29,7 +29,7 @@ namespace UnityEngine {
 
 		public T GetStatic<T>(string fieldName) {
 			FieldInfo field = type.GetField(fieldName, BindingFlags.Public | BindingFlags.Static);
-			return Wrap<T>(field != null ? field.GetValue(null) : type.GetProperty(fieldName, BindingFlags.Public | BindingFlags.Static).GetValue(null));
+			return Wrap<T>(field.GetValue(null));
 		}
 
 		protected object Invoke(object target, string methodName, object[] args) {
@@ -45,8 +45,7 @@ namespace UnityEngine {
 		}
 
 		protected static Type FindClass(string className) {
-			return typeof(AndroidJavaObject).Assembly.GetType(className)
-				?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(className)).FirstOrDefault(t => t != null);
+			return typeof(AndroidJavaObject).Assembly.GetType(className);
 		}
 	}
 

@@ -61,7 +61,7 @@ namespace Facebook {
 }
 
 namespace Facebook.MiniJSON {
-	// Hands the parsing on to System.Text.Json: objects become Dictionary<string, object>, arrays List<object>, numbers long or double.
+	// Hands the parsing on to System.Text.Json: objects become Dictionary<string, object>.
 	public static class Json {
 		public static object Deserialize(string json) {
 			using (JsonDocument document = JsonDocument.Parse(json)) {
@@ -73,17 +73,8 @@ namespace Facebook.MiniJSON {
 			switch (element.ValueKind) {
 			case JsonValueKind.Object:
 				return element.EnumerateObject().ToDictionary(p => p.Name, p => ToObject(p.Value));
-			case JsonValueKind.Array:
-				return element.EnumerateArray().Select(ToObject).ToList();
 			case JsonValueKind.String:
 				return element.GetString();
-			case JsonValueKind.Number:
-				long number;
-				return element.TryGetInt64(out number) ? (object)number : element.GetDouble();
-			case JsonValueKind.True:
-				return true;
-			case JsonValueKind.False:
-				return false;
 			default:
 				return null;
 			}
