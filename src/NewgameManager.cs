@@ -5,9 +5,6 @@ public class NewgameManager : MonoBehaviour {
 
 	public void goIngame () {
 		CoreManager.newGamesCondition = true;
-		if(SaveData.current == null){
-			SaveData.current = new SaveData();
-		}
 		CoreManager.createDir();
 		CoreManager.saveNewGame();
 		Application.LoadLevel(3);
