@@ -1,4 +1,3 @@
-// A building on the map: its name and a pop when its sprite changes.
 using UnityEngine;
 
 public class BuildingManager : MonoBehaviour {

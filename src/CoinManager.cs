@@ -1,6 +1,8 @@
-// A flying coin: flies to the HUD's coin counter, makes it count up and goes.
 using UnityEngine;
 
+/// <summary>
+/// A flying coin: flies to the HUD's coin counter, makes it count up and goes.
+/// </summary>
 public class CoinManager : MonoBehaviour {
 
 	public Camera maincam;

@@ -1,6 +1,8 @@
-// The holder of the flying coins: starts coins from a tapped spot or from the tax popup.
 using UnityEngine;
 
+/// <summary>
+/// The holder of the flying coins: starts coins from a tapped spot or from the tax popup.
+/// </summary>
 public class CoinParent : MonoBehaviour {
 
 	public GameObject coin;

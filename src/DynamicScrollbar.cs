@@ -1,7 +1,9 @@
-// The shop's list: one row (itemPrefab, an ItemManager) per item of the shown tab.
 using UnityEngine;
 using System.Collections.Generic;
 
+/// <summary>
+/// The shop's list: one row (itemPrefab, an ItemManager) per item of the shown tab.
+/// </summary>
 public class DynamicScrollbar : MonoBehaviour {
 
 	public GameObject itemPrefab;
@@ -33,17 +35,39 @@ public class DynamicScrollbar : MonoBehaviour {
 		string type, purchase = "C";
 
 		if(tabId == 0){
-			names = list.itemName; descs = list.itemDesc; icons = list.itemTitle; levels = list.userBuildinglevel;
-			prices = list.itemPrice; percents = list.itemPercent; type = "building";
+			names = list.itemName;
+			descs = list.itemDesc;
+			icons = list.itemTitle;
+			levels = list.userBuildinglevel;
+			prices = list.itemPrice;
+			percents = list.itemPercent;
+			type = "building";
 		}else if(tabId == 1){
-			names = list.peopleName; descs = list.peopleDesc; icons = list.peopleIcon; levels = list.userPeoplelevel;
-			prices = list.peoplePrice; percents = list.peoplePercent; type = "people";
+			names = list.peopleName;
+			descs = list.peopleDesc;
+			icons = list.peopleIcon;
+			levels = list.userPeoplelevel;
+			prices = list.peoplePrice;
+			percents = list.peoplePercent;
+			type = "people";
 		}else if(tabId == 2){
-			names = list.premiumName; descs = list.premiumDesc; icons = list.premiumlist; levels = list.userOtherStatus;
-			prices = list.premiumPrice; percents = list.premiumPercent; type = "premium"; purchases = list.premiumPurchase;
+			names = list.premiumName;
+			descs = list.premiumDesc;
+			icons = list.premiumlist;
+			levels = list.userOtherStatus;
+			prices = list.premiumPrice;
+			percents = list.premiumPercent;
+			type = "premium";
+			purchases = list.premiumPurchase;
 		}else{
-			names = list.daimondName; descs = list.daimondDesc; icons = list.daimondIcon; levels = list.userDaimond;
-			prices = list.daimondPrice; percents = new int[names.Length]; type = "daimond"; purchase = "Dollar";
+			names = list.daimondName;
+			descs = list.daimondDesc;
+			icons = list.daimondIcon;
+			levels = list.userDaimond;
+			prices = list.daimondPrice;
+			percents = new int[names.Length];
+			type = "daimond";
+			purchase = "Dollar";
 		}
 
 		for(int i = 0 ; i < names.Length ; i++){
@@ -61,7 +85,11 @@ public class DynamicScrollbar : MonoBehaviour {
 			item.tempStartPrice = prices[i];
 			item.tempPercent = percents[i];
 			item.TYPE = type;
-			item.TYPEpurchase = purchases != null ? purchases[i] : purchase;
+			if(purchases != null){
+				item.TYPEpurchase = purchases[i];
+			}else{
+				item.TYPEpurchase = purchase;
+			}
 			item.iconname = icons[i];
 			rows.Add(row);
 		}

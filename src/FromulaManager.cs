@@ -1,4 +1,3 @@
-// The game's formulas: population, damage, rewards, prices, the tax time and the heart bonus draw.
 using UnityEngine;
 
 public static class FromulaManager {

@@ -1,7 +1,9 @@
-// A floating UI text or heart put at its target's screen point: coin and damage numbers, the combo total, the heart balloon.
 using UnityEngine;
 using UnityEngine.UI;
 
+/// <summary>
+/// A floating UI text or heart put at its target's screen point.
+/// </summary>
 public class GUITextureFollow : MonoBehaviour {
 
 	public Transform target;

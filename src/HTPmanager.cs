@@ -1,6 +1,8 @@
-// The how-to-play popup: one page shown at a time.
 using UnityEngine;
 
+/// <summary>
+/// The how-to-play popup: one page shown at a time.
+/// </summary>
 public class HTPmanager : MonoBehaviour {
 
 	public GameObject[] pages;

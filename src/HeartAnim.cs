@@ -1,4 +1,3 @@
-// The gift in the heart balloon: a beat that goes on while the heart is up.
 using UnityEngine;
 
 public class HeartAnim : MonoBehaviour {

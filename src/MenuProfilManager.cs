@@ -1,6 +1,8 @@
-// The game's UI canvas: plays the congratulation sound.
 using UnityEngine;
 
+/// <summary>
+/// The game's UI canvas: plays the congratulation sound.
+/// </summary>
 public class MenuProfilManager : MonoBehaviour {
 
 	public void callCongrateSound () {

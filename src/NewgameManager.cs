@@ -1,6 +1,8 @@
-// Level 2 (new city): makes the first save and opens the city.
 using UnityEngine;
 
+/// <summary>
+/// Level 2 (new city): makes the first save and opens the city.
+/// </summary>
 public class NewgameManager : MonoBehaviour {
 
 	public void goIngame () {

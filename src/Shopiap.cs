@@ -1,6 +1,8 @@
-// The dollar purchases (diamond packs and Monas), bought through the store.
 using UnityEngine;
 
+/// <summary>
+/// The dollar purchases (diamond packs and Monas), bought through the store.
+/// </summary>
 public class Shopiap : MonoBehaviour {
 
 	// pack 1-5: "3 Diamonds", "7 Diamonds", "18 Diamonds", "40 Diamonds", "85 Diamonds" (diamonds + bonus)

@@ -1,6 +1,8 @@
-// Loads the sprites of a sprite sheet by their Resources path.
 using UnityEngine;
 
+/// <summary>
+/// Loads the sprites of a sprite sheet by their Resources path.
+/// </summary>
 public class SpriteCollection {
 
 	public SpriteCollection (string sheet) {
