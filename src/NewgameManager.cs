@@ -1,13 +1,12 @@
-// Level 2 (new city): makes the first save and opens the city.
 using UnityEngine;
 
+/// <summary>
+/// Level 2 (new city): makes the first save and opens the city.
+/// </summary>
 public class NewgameManager : MonoBehaviour {
 
 	public void goIngame () {
 		CoreManager.newGamesCondition = true;
-		if(SaveData.current == null){
-			SaveData.current = new SaveData();
-		}
 		CoreManager.createDir();
 		CoreManager.saveNewGame();
 		Application.LoadLevel(3);
