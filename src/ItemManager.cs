@@ -628,8 +628,7 @@ public class ItemManager : MonoBehaviour
 
         if (TYPEpurchase == "C")
         {
-            // A Land Permit at 4 is at its cap: nothing is taken and nothing changes.
-            if (Playermanager.currentCoin >= price && !(nameItem == "Land Permit" && listPrice.GetComponent<ListitemManager>().userOtherStatus[id - 1] == "4"))
+            if (Playermanager.currentCoin >= price)
             {
                 Playermanager.currentCoin -= price;
 
