@@ -83,6 +83,7 @@ public static class Levels {
 		GameObject core = Obj ("CoreManager");
 		CoreManager coreManager = core.AddComponent<CoreManager> ();
 		core.AddComponent<LoadSaveGame> ().serverPath = "localhost";
+		CoreManager.serverFile = "http://localhost/upload";
 		GameObject pm = Obj ("PlayerManager");
 		titlemanager title = pm.AddComponent<titlemanager> ();
 		title.bgTitle = pm.AddComponent<AudioSource> ();

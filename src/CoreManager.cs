@@ -52,7 +52,7 @@ public class CoreManager : MonoBehaviour {
 	public static bool googlePlayGamesLogin = false;
 	public static bool UserFacebookLogin = false;
 	public static bool loadgameGooglePlaygames = false;
-	public static string serverFile = "http://saves.example/testing/minipolis/upload2.php";
+	public static string serverFile = "https://saves.example/testing/minipolis/upload2.php";
 	public static string versionApps = "VERSION 1.2 BETA";
 	public static bool ShowUI = false;
 	public static bool bonus = false;
@@ -155,6 +155,7 @@ public class CoreManager : MonoBehaviour {
 			if (DirectorySuccess) {
 				if (File.Exists (pathCard + "mp/data.dat")) {
 					BinaryFormatter bf = new BinaryFormatter ();
+					bf.Binder = new SaveDataBundle.SaveDataBinder ();
 					FileStream file = File.Open (pathCard + "mp/data.dat", FileMode.Open);
 					savegames = (List<SaveData>)bf.Deserialize (file);
 					file.Close ();
@@ -179,6 +180,7 @@ public class CoreManager : MonoBehaviour {
 			if (DirectorySuccess) {
 				if (File.Exists (pathCard + "mp/data.dat")) {
 					BinaryFormatter bf = new BinaryFormatter ();
+					bf.Binder = new SaveDataBundle.SaveDataBinder ();
 					FileStream file = File.Open (pathCard + "mp/data.dat", FileMode.Open);
 					savegames = (List<SaveData>)bf.Deserialize (file);
 					file.Close ();

@@ -26,7 +26,7 @@ public class LoadSaveGame : MonoBehaviour {
 	public bool startDownload(string name)
 	{
 		string path = uri+name;
-		string cmdString = "GET " + path.Replace(" ", "%20")+" HTTP/1.1"+"\r\n"+"Host: "+serverPath+"\r\n"+"User-Agent : undefined\r"+"\r\n"+"Connection: close"+"\r\n\r\n";
+		string cmdString = "GET " + path.Replace(" ", "%20")+" HTTP/1.1"+"\r\n"+"Host: "+serverPath+"\r\n"+"User-Agent: undefined"+"\r\n"+"Connection: close"+"\r\n\r\n";
 		
 		Debug.Log(cmdString);
 		

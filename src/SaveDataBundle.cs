@@ -63,7 +63,7 @@ public class SaveDataBundle
         }
     }
 
-    private sealed class SaveDataBinder : SerializationBinder
+    internal sealed class SaveDataBinder : SerializationBinder
     {
         public override Type BindToType(string assemblyName, string typeName)
         {

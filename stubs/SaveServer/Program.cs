@@ -43,12 +43,19 @@ public static class Server {
 	static void Serve(NetworkStream stream, string folder) {
 		string[] request = ReadLine(stream).Split(' ');
 		int length = 0;
+		bool malformed = false;
 		string line;
 		while ((line = ReadLine(stream)).Length > 0) {
 			int colon = line.IndexOf(':');
-			if (colon > 0 && line.Substring(0, colon).Trim().Equals("Content-Length", StringComparison.OrdinalIgnoreCase)) {
+			// HTTP/1.1 refuses a field name with whitespace before its colon, and a bare CR.
+			malformed |= colon <= 0 || line.Substring(0, colon).Any(char.IsWhiteSpace) || line.Contains('\r');
+			if (!malformed && line.Substring(0, colon).Equals("Content-Length", StringComparison.OrdinalIgnoreCase)) {
 				length = int.Parse(line.Substring(colon + 1).Trim());
 			}
+		}
+		if (malformed) {
+			Answer(stream, 400, "Bad Request", "malformed header");
+			return;
 		}
 		byte[] body = new byte[length];
 		stream.ReadExactly(body);
@@ -85,13 +92,14 @@ public static class Server {
 		}
 	}
 
-	// A line up to \n, without its \r (LoadSaveGame sends "User-Agent : undefined\r\r\n").
+	// A line up to \n, without the \r before it.
 	static string ReadLine(NetworkStream stream) {
 		StringBuilder line = new StringBuilder();
 		int c;
 		while ((c = stream.ReadByte()) >= 0 && c != '\n') {
-			if (c != '\r') line.Append((char)c);
+			line.Append((char)c);
 		}
+		if (line.Length > 0 && line[line.Length - 1] == '\r') line.Length--;
 		return line.ToString();
 	}
 
