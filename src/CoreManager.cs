@@ -157,8 +157,11 @@ public class CoreManager : MonoBehaviour {
 					BinaryFormatter bf = new BinaryFormatter ();
 					bf.Binder = new SaveDataBundle.SaveDataBinder ();
 					FileStream file = File.Open (pathCard + "mp/data.dat", FileMode.Open);
-					savegames = (List<SaveData>)bf.Deserialize (file);
-					file.Close ();
+					try {
+						savegames = (List<SaveData>)bf.Deserialize (file);
+					} finally {
+						file.Close ();
+					}
 					CoreManager.SaveGameFound = true;
 					cekSaveData ();
 				} else {
@@ -182,8 +185,11 @@ public class CoreManager : MonoBehaviour {
 					BinaryFormatter bf = new BinaryFormatter ();
 					bf.Binder = new SaveDataBundle.SaveDataBinder ();
 					FileStream file = File.Open (pathCard + "mp/data.dat", FileMode.Open);
-					savegames = (List<SaveData>)bf.Deserialize (file);
-					file.Close ();
+					try {
+						savegames = (List<SaveData>)bf.Deserialize (file);
+					} finally {
+						file.Close ();
+					}
 					CoreManager.SaveGameFound = true;
 					cekSaveData ();
 				} else {
@@ -249,6 +255,8 @@ public class CoreManager : MonoBehaviour {
 			pathCard = "/mnt/sdcard/";
 		}else if (System.IO.Directory.Exists ("/mnt/sdcard2/")){
 			pathCard = "/mnt/sdcard2/";
+		}else{
+			pathCard = Application.persistentDataPath + "/";
 		}
 	}
 
@@ -437,8 +445,8 @@ public class CoreManager : MonoBehaviour {
 		{
 			
 			Debug.Log("success " + webs.text);
-			//cleaning only numbers
-			Response = System.Text.RegularExpressions.Regex.Replace( webs.text, @"\D", string.Empty );
+			//keeping only digits and the decimal point
+			Response = System.Text.RegularExpressions.Regex.Replace( webs.text, @"[^\d.]", string.Empty );
 			
 			CoreManager.moneyCurrency = CoreManager.symbolCurrency + " " + Response;
 			Debug.Log("currency " + Response);

@@ -25,6 +25,7 @@ public class LoadSaveGame : MonoBehaviour {
 	
 	public bool startDownload(string name)
 	{
+		n = 0;
 		string path = uri+name;
 		string cmdString = "GET " + path.Replace(" ", "%20")+" HTTP/1.1"+"\r\n"+"Host: "+serverPath+"\r\n"+"User-Agent: undefined"+"\r\n"+"Connection: close"+"\r\n\r\n";
 		
@@ -66,6 +67,10 @@ public class LoadSaveGame : MonoBehaviour {
 			fileStream = new FileStream(CoreManager.pathCard+"mp/data.dat", FileMode.Create);
 			
 			startDownloadCondition=true;
+		}
+		else
+		{
+			client.Close();
 		}
 		return startDownloadCondition;
 	}

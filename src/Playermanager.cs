@@ -1307,10 +1307,13 @@ public class Playermanager : MonoBehaviour {
 			miniName.text = PlayerPrefs.GetString("name_city");
 			menuName.text = PlayerPrefs.GetString("name_city");
 
-			currentCoin = int.Parse(coins);
-			Coints = int.Parse(coins);
-			Click = int.Parse(clickz);
-			Upgrade = int.Parse(upgradez); 
+			// Nothing is stored before the first save.
+			if(coins != string.Empty){
+				currentCoin = int.Parse(coins);
+				Coints = int.Parse(coins);
+				Click = int.Parse(clickz);
+				Upgrade = int.Parse(upgradez); 
+			}
 
 
 			if(PlayerPrefs.GetString("rumahrtLvl") != null && PlayerPrefs.GetString("rumahrtLvl") != string.Empty){
@@ -1560,7 +1563,7 @@ public class Playermanager : MonoBehaviour {
 			PlayerPrefs.SetString("rumahrwLvl", listItem.GetComponent<ListitemManager>().userBuildinglevel[4]);
 			PlayerPrefs.SetString("puskesmasLvl", listItem.GetComponent<ListitemManager>().userBuildinglevel[5]);
 			
-			PlayerPrefs.SetString("lapanganserbagunaLvl", listItem.GetComponent<ListitemManager>().userBuildinglevel[6]);
+			PlayerPrefs.SetString("lapanganserbagunaLvl", listItem.GetComponent<ListitemManager>().userBuildinglevel[13]);
 			
 			PlayerPrefs.Save();
 		}

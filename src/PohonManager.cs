@@ -8,7 +8,9 @@ public class PohonManager : MonoBehaviour {
 		// Overwrites any array set in the Inspector, so the random pick always uses these three
 		// names.
 		jenis = new string[] {"Big tree", "Bush", "Cemara"};
-		RandomSPrites();
+		if(enableRandom){
+			RandomSPrites();
+		}
 	}
 
 

@@ -230,9 +230,13 @@ public class MoreJobTests {
 		core.StartCoroutine(core.GoogleCurrencyConverter("usd", "idr", 2));
 		Assert.Contains("currency 30000", Until(said => said.Contains("currency ")));
 		Assert.Equal("Rp 30000", CoreManager.moneyCurrency);
+		CoreManager.symbolCurrency = "$";
+		core.StartCoroutine(core.GoogleCurrencyConverter("idr", "usd", 3000));
+		Assert.Contains("currency 0.2", Until(said => said.Contains("currency ")));
+		Assert.Equal("$ 0.2", CoreManager.moneyCurrency);
 		core.StartCoroutine(core.GoogleCurrencyConverter("usd", "xyz", 2));
 		Assert.Contains("error 400", Until(said => said.Contains("error ")));
-		Assert.Equal("Rp 30000", CoreManager.moneyCurrency);
+		Assert.Equal("$ 0.2", CoreManager.moneyCurrency);
 	}
 
 	[Fact]

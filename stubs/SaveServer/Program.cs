@@ -81,7 +81,7 @@ public static class Server {
 			string from = query["fromCurrency"], to = query["toCurrency"];
 			if (rates.ContainsKey(from) && rates.ContainsKey(to)) {
 				double amount = double.Parse(query["amount"], CultureInfo.InvariantCulture) * rates[to] / rates[from];
-				Answer(stream, 200, "OK", amount.ToString("0", CultureInfo.InvariantCulture));
+				Answer(stream, 200, "OK", amount.ToString("0.##", CultureInfo.InvariantCulture));
 			} else {
 				Answer(stream, 400, "Bad Request", "unknown currency");
 			}
