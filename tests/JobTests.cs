@@ -103,16 +103,16 @@ public class JobTests {
 		Playermanager.currentCoin = 30;
 		Play.Run("click Shop");
 		string[] row = { "TextName", "TextDesc", "id", "ButtonBuy/TextCost" };
-		Assert.Equal(new[] { "Rumah RT", "Offline tax", "0", "25" }, Array.ConvertAll(row, cell => Cell("Rumah RT", cell)));
+		Assert.Equal(new[] { "Rumah RT", "Offline tax", "0", "25" }, Array.ConvertAll(row, cell => Play.Cell("Rumah RT", cell)));
 		Play.Run("click Rumah RT/ButtonBuy", "wait 1");
 		Assert.Null(GameObject.Find("TabParent"));
 		Assert.Equal("Building/Rumah RT", Play.Get<SpriteRenderer>("building0").sprite.name);
 		Play.Run("click Shop", "click Rumah RT/ButtonUpgrade");
-		Assert.Equal(new[] { "1", "28" }, new[] { Cell("Rumah RT", "id"), Cell("Rumah RT", "ButtonUpgrade/TextCost") });
+		Assert.Equal(new[] { "1", "28" }, new[] { Play.Cell("Rumah RT", "id"), Play.Cell("Rumah RT", "ButtonUpgrade/TextCost") });
 		Assert.Equal(5, Playermanager.currentCoin);
 		Playermanager.currentCoin = 48;
 		Play.Run("click Rumah RT/ButtonUpgrade");
-		Assert.Equal(new[] { "2", "33" }, new[] { Cell("Rumah RT", "id"), Cell("Rumah RT", "ButtonUpgrade/TextCost") });
+		Assert.Equal(new[] { "2", "33" }, new[] { Play.Cell("Rumah RT", "id"), Play.Cell("Rumah RT", "ButtonUpgrade/TextCost") });
 		Play.Run("click TabResident", "click Penduduk/ButtonBuy", "wait 1");
 		Assert.Equal("2", Play.Text("People_txt"));
 		Assert.Equal(3, Host.Objects().FindAll(g => g.tag == "people" && g.activeInHierarchy).Count);
@@ -122,12 +122,12 @@ public class JobTests {
 	public void LandPermitAddsAnObstacleTypeAndUnlocksRows () {
 		LoadCity(save => { save.coin = "1000"; save.pendudukLvl = "4"; save.karyawanLvl = "10"; save.populasi = "25"; });
 		Play.Run("click Shop");
-		Assert.Equal("Need Land Permit 1", Cell("Apotek", "Block/lock_txt"));
+		Assert.Equal("Need Land Permit 1", Play.Cell("Apotek", "Block/lock_txt"));
 		Play.Run("click TabPremium", "click Land Permit/ButtonBuy", "wait 1", "click Shop", "click TabBuilding");
 		Assert.Equal(6, Playermanager.trashList.Count);
 		Assert.NotNull(GameObject.Find("lobang(Clone)"));
-		Assert.False(Locked("Apotek"));
-		Assert.True(Locked("Taman Kota"));
+		Assert.False(Play.Locked("Apotek"));
+		Assert.True(Play.Locked("Taman Kota"));
 	}
 
 	[Fact]
@@ -173,11 +173,11 @@ public class JobTests {
 		string said = Play.Run("click Diamond", "click 3 Diamonds/ButtonBuy", "click TabPremium", "click Monas/ButtonBuy", "wait 1");
 		Assert.Contains("Billing: buy monas: unpaid", said);
 		Assert.Equal("0", Play.Text("Daimond_txt"));
-		Assert.False(Locked("Monas"));
+		Assert.False(Play.Locked("Monas"));
 		Billing.Store.AnswerPaid(true);
 		Play.Run("click Monas/ButtonBuy", "click TabDiamond", "click 3 Diamonds/ButtonBuy", "wait 1", "click TabPremium");
 		Assert.Equal("3", Play.Text("Daimond_txt"));
-		Assert.Equal("Not Avabile", Cell("Monas", "Block/lock_txt"));
+		Assert.Equal("Not Avabile", Play.Cell("Monas", "Block/lock_txt"));
 		Assert.Equal("1", Playermanager.monasLvl);
 	}
 
@@ -185,7 +185,7 @@ public class JobTests {
 	public void DiamondButtonOpensTheShopOnTheDiamondTab () {
 		Play.City();
 		Play.Run("click Shop", "wait 1", "click CloseShop", "wait 1", "click Diamond");
-		Assert.Equal("$1.00", Cell("3 Diamonds", "ButtonBuy/TextCost"));
+		Assert.Equal("$1.00", Play.Cell("3 Diamonds", "ButtonBuy/TextCost"));
 		Assert.NotNull(GameObject.Find("85 Diamonds"));
 		Assert.Null(GameObject.Find("Rumah RT"));
 		Play.Run("click Diamond", "wait 1");
@@ -222,15 +222,6 @@ public class JobTests {
 	static void LoadCity (Action<DataPlayer> edit) {
 		Play.New(1);
 		Play.Reload(edit);
-	}
-
-	// A text of the open shop's row of that name.
-	static string Cell (string row, string path) {
-		return GameObject.Find(row).transform.Find(path).GetComponent<Text>().text;
-	}
-
-	static bool Locked (string row) {
-		return GameObject.Find(row).transform.Find("Block").gameObject.activeSelf;
 	}
 
 	static int Count (string name) {

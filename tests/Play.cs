@@ -105,6 +105,20 @@ public static class Play {
 		return Get<Text>(name).text;
 	}
 
+	// The shop row of that name, under the open shop's list.
+	public static Transform Row (string name) {
+		return GameObject.Find("TabPanelBuild").transform.Find(name);
+	}
+
+	// A text in that shop row.
+	public static string Cell (string row, string path) {
+		return Row(row).Find(path).GetComponent<Text>().text;
+	}
+
+	public static bool Locked (string row) {
+		return Row(row).Find("Block").gameObject.activeSelf;
+	}
+
 	public static Playermanager Player {
 		get { return Get<Playermanager>("PlayerManager"); }
 	}

@@ -6,15 +6,6 @@ using UnityEngine.UI;
 using Xunit;
 
 public class RuleTests {
-	// The shop row of that name, under the open shop's list.
-	static Transform Row (string name) {
-		return GameObject.Find("TabPanelBuild").transform.Find(name);
-	}
-
-	static string RowText (string name, string path) {
-		return Row(name).Find(path).GetComponent<Text>().text;
-	}
-
 	[Fact]
 	public void FormulasFollowTheirRules () {
 		Play.New();
@@ -80,17 +71,17 @@ public class RuleTests {
 		list.userBuildinglevel[1] = "2";
 		Play.Run("click Shop");
 		string price = Playermanager.formatTextCoinDisplay(FromulaManager.upgradePrice(2, list.itemPercent[1], list.itemPrice[1]).ToString());
-		Assert.Equal("2", RowText("Container Sampah", "id"));
-		Assert.Equal(price, RowText("Container Sampah", "ButtonUpgrade/TextCost"));
-		Assert.Equal("Interface/Purchase page/Coin", Row("Container Sampah").Find("ButtonUpgrade/ImageArrow").GetComponent<Image>().sprite.name);
-		Assert.False(Row("Container Sampah").Find("Block").gameObject.activeSelf);
-		Assert.Equal(list.itemPrice[4].ToString(), RowText("Rumah RW", "ButtonBuy/TextCost"));
-		Assert.Equal(list.itemRequireDesc[4], RowText("Rumah RW", "Block/lock_txt"));
-		Assert.True(Row("Rumah RW").Find("Block").gameObject.activeSelf);
+		Assert.Equal("2", Play.Cell("Container Sampah", "id"));
+		Assert.Equal(price, Play.Cell("Container Sampah", "ButtonUpgrade/TextCost"));
+		Assert.Equal("Interface/Purchase page/Coin", Play.Row("Container Sampah").Find("ButtonUpgrade/ImageArrow").GetComponent<Image>().sprite.name);
+		Assert.False(Play.Locked("Container Sampah"));
+		Assert.Equal(list.itemPrice[4].ToString(), Play.Cell("Rumah RW", "ButtonBuy/TextCost"));
+		Assert.Equal(list.itemRequireDesc[4], Play.Cell("Rumah RW", "Block/lock_txt"));
+		Assert.True(Play.Locked("Rumah RW"));
 		Play.Run("click TabPremium");
-		Assert.Equal("Interface/Purchase page/Diamond", Row("Balai Kota").Find("ButtonBuy/ImageArrow").GetComponent<Image>().sprite.name);
-		Assert.Equal("$", RowText("Monas", "id"));
-		Assert.Equal("$" + list.premiumPrice[4] + ".00", RowText("Monas", "ButtonBuy/TextCost"));
+		Assert.Equal("Interface/Purchase page/Diamond", Play.Row("Balai Kota").Find("ButtonBuy/ImageArrow").GetComponent<Image>().sprite.name);
+		Assert.Equal("$", Play.Cell("Monas", "id"));
+		Assert.Equal("$" + list.premiumPrice[4] + ".00", Play.Cell("Monas", "ButtonBuy/TextCost"));
 	}
 
 	[Fact]
@@ -122,11 +113,11 @@ public class RuleTests {
 		Play.City();
 		Playermanager.currentCoin = 25 + 28;
 		Play.Run("click Shop", "click TabPanelBuild/Rumah RT/ButtonBuy", "click Shop");
-		Assert.Equal("28", RowText("Rumah RT", "ButtonUpgrade/TextCost"));
+		Assert.Equal("28", Play.Cell("Rumah RT", "ButtonUpgrade/TextCost"));
 		Assert.Equal(28, Playermanager.currentCoin);
 		Play.Run("click TabPanelBuild/Rumah RT/ButtonUpgrade");
 		Assert.Equal(0, Playermanager.currentCoin);
-		Assert.Equal("2", RowText("Rumah RT", "id"));
+		Assert.Equal("2", Play.Cell("Rumah RT", "id"));
 		Assert.Equal("2", Play.List.userBuildinglevel[0]);
 	}
 
@@ -164,11 +155,11 @@ public class RuleTests {
 		Playermanager.currentCoin = price;
 		Playermanager.currentDiamond = FromulaManager.upgradePrice(1, list.premiumPercent[1], list.premiumPrice[1]);
 		Play.Run("click Shop", "click TabPremium");
-		Assert.Equal("-", RowText("Land Permit", "ButtonUpgrade/TextCost"));
+		Assert.Equal("-", Play.Cell("Land Permit", "ButtonUpgrade/TextCost"));
 		string said = Play.Run("click TabPanelBuild/Land Permit/ButtonUpgrade");
 		Assert.DoesNotContain("Exception", said);
 		Assert.Equal("4", list.userOtherStatus[0]);
-		Assert.Equal("4", RowText("Land Permit", "id"));
+		Assert.Equal("4", Play.Cell("Land Permit", "id"));
 		Assert.Equal(price, Playermanager.currentCoin);
 		// Balai Kota is upgraded with diamonds, whatever the coins.
 		Playermanager.currentCoin = 0;
